@@ -1,0 +1,126 @@
+using System;
+using System.Collections;
+using UnityEngine;
+
+/// <summary>
+/// Spawns harvest and reward items that fly along a curve to counters, and shows one of two storage
+/// notices.
+/// </summary>
+public class AnimationThuHoachScript : MonoBehaviour
+{
+	public GameObject kho1;
+
+	public GameObject kho2;
+
+	public GameObject endStar;
+
+	public GameObject endCoin;
+
+	public GameObject endKC;
+
+	public GameObject itemPrf;
+
+	public static AnimationThuHoachScript mAniTH;
+
+	/// <summary>
+	/// Count of running K1 notices; kho1 hides only when it falls back to zero.
+	/// </summary>
+	private int _dHienThiDongThongBao;
+
+	private int _dHienThiDongThongBao1;
+
+	private void Awake()
+	{
+		AnimationThuHoachScript.mAniTH = this;
+	}
+
+	private void Start()
+	{
+		this.kho1.SetActive(false);
+		this.kho2.SetActive(false);
+	}
+
+	private void Update()
+	{
+	}
+
+	public void setStar(Vector3 spos, int sl)
+	{
+		GameObject gameObject = UnityEngine.Object.Instantiate(this.itemPrf, spos, Quaternion.identity) as GameObject;
+		gameObject.GetComponent<MoveFollowCurve>().setPosStar(spos, this.endStar.transform.position, sl);
+		gameObject.transform.parent = base.transform;
+	}
+
+	public void setRubi(Vector3 spos, int sl)
+	{
+		GameObject gameObject = UnityEngine.Object.Instantiate(this.itemPrf, spos, Quaternion.identity) as GameObject;
+		gameObject.GetComponent<MoveFollowCurve>().setPosRubi(spos, this.endKC.transform.position, sl);
+		gameObject.transform.parent = base.transform;
+	}
+
+	public void setCoin(Vector3 spos, int sl)
+	{
+		GameObject gameObject = UnityEngine.Object.Instantiate(this.itemPrf, spos, Quaternion.identity) as GameObject;
+		gameObject.GetComponent<MoveFollowCurve>().setPosCoin(spos, this.endCoin.transform.position, sl);
+		gameObject.transform.parent = base.transform;
+	}
+
+	/// <summary>
+	/// t of 0 shows kho1, any other value shows kho2; the item always flies to kho1.
+	/// </summary>
+	public void setTH(Vector3 spos, Sprite img, int sl, int t)
+	{
+		if (t == 0)
+		{
+			base.StartCoroutine(this.HienDongThongBaoK1());
+		}
+		else
+		{
+			base.StartCoroutine(this.HienDongThongBaoK2());
+		}
+		GameObject gameObject = UnityEngine.Object.Instantiate(this.itemPrf, spos, Quaternion.identity) as GameObject;
+		gameObject.GetComponent<MoveFollowCurve>().setPosTH(spos, this.kho1.transform.position, img, sl);
+		gameObject.transform.parent = base.transform;
+	}
+
+	private IEnumerator HienDongThongBaoK1()
+	{
+		// The first K1 notice hides kho2 and resets its counter, so only one notice shows at a
+		// time.
+		if (this._dHienThiDongThongBao == 0)
+		{
+			this.kho1.SetActive(true);
+			this.kho2.SetActive(false);
+			this._dHienThiDongThongBao1 = 0;
+		}
+		this._dHienThiDongThongBao++;
+		// Each call keeps the notice up for 3 seconds after the latest overlapping call.
+		yield return new WaitForSeconds(3f);
+		this._dHienThiDongThongBao--;
+		if (this._dHienThiDongThongBao == 0)
+		{
+			this.kho1.SetActive(false);
+		}
+		yield break;
+	}
+
+	private IEnumerator HienDongThongBaoK2()
+	{
+		if (this._dHienThiDongThongBao1 == 0)
+		{
+			this.kho2.SetActive(true);
+			this.kho1.SetActive(false);
+			// Resetting the K1 counter means any K1 coroutine still waiting drives it to -1, so
+			// kho1 then stays on through later K1 calls.
+			this._dHienThiDongThongBao = 0;
+		}
+		this._dHienThiDongThongBao1++;
+		yield return new WaitForSeconds(3f);
+		this._dHienThiDongThongBao1--;
+		if (this._dHienThiDongThongBao1 == 0)
+		{
+			this.kho2.SetActive(false);
+		}
+		yield break;
+	}
+}

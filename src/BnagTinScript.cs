@@ -1,0 +1,21 @@
+using UnityEngine;
+
+public class BnagTinScript : MonoBehaviour
+{
+	private void Start()
+	{
+	}
+
+	private void Update()
+	{
+	}
+
+	private void OnMouseDown()
+	{
+		// Opens the board only on a plain tap: clicks enabled, no camera drag, not the first run.
+		if (MainCameraScript.isClick && !MainCameraScript.isMove && !MainCameraScript.IsFirst)
+		{
+			BoardOrderScript.mBoard.setBoardIn();
+		}
+	}
+}

@@ -1,0 +1,21 @@
+using UnityEngine;
+
+public class ShareGameScript : MonoBehaviour
+{
+	// Use this for initialization
+	void Start()
+	{
+
+	}
+
+	// Update is called once per frame
+	void Update()
+	{
+
+	}
+
+	void OnClick()
+	{
+		CallWindowsPhone.ShareGame();
+	}
+}
