@@ -1,0 +1,64 @@
+// Stand-in for Unity's WWW: a real HTTP GET (text, bytes, error, texture); a coroutine can `yield return` it.
+using System;
+using System.Net.Http;
+using System.Text;
+using System.Threading.Tasks;
+
+namespace UnityEngine
+{
+	public class WWW : IDisposable
+	{
+		static readonly HttpClient s_Client = new HttpClient { Timeout = TimeSpan.FromSeconds(15) };
+		/// <summary>Lets the host point a URL elsewhere (e.g. the ad feed at a local server) before the request.</summary>
+		public static Func<string, string> Redirect;
+		/// <summary>Only loopback hosts are fetched unless this is true; any other host fails with an error.</summary>
+		public static bool AllowRemote;
+
+		readonly Task m_Task;
+		byte[] m_Bytes = new byte[0];
+		string m_Error;
+
+		public string url { get; private set; }
+
+		public WWW(string url)
+		{
+			this.url = url;
+			string target = Redirect != null ? Redirect(url) : url;
+			m_Task = Task.Run(() => Fetch(target));
+		}
+
+		async Task Fetch(string target)
+		{
+			try
+			{
+				Uri uri = new Uri(target);
+				if (!AllowRemote && !uri.IsLoopback) { m_Error = "Couldn't connect to host " + uri.Host + " (only loopback is reachable)"; return; }
+				using (HttpResponseMessage r = await s_Client.GetAsync(uri).ConfigureAwait(false))
+				{
+					m_Bytes = await r.Content.ReadAsByteArrayAsync().ConfigureAwait(false);
+					if (!r.IsSuccessStatusCode) m_Error = (int)r.StatusCode + " " + r.ReasonPhrase;
+				}
+			}
+			catch (Exception e) { m_Error = e.InnerException != null ? e.InnerException.Message : e.Message; }
+		}
+
+		public bool isDone { get { return m_Task.IsCompleted; } }
+		public float progress { get { return isDone ? 1f : 0f; } }
+		// Reading the results before the request is done waits for it.
+		public string error { get { m_Task.Wait(); return m_Error; } }
+		public byte[] bytes { get { m_Task.Wait(); return m_Bytes; } }
+		public string text { get { m_Task.Wait(); return Encoding.UTF8.GetString(m_Bytes); } }
+		/// <summary>A new texture with the image's size (PNG or JPEG), or 8x8 when the data is not an image.</summary>
+		public Texture2D texture
+		{
+			get
+			{
+				Texture2D t = new Texture2D(2, 2);
+				t.LoadImage(bytes);
+				t.name = url;
+				return t;
+			}
+		}
+		public void Dispose() { }
+	}
+}
