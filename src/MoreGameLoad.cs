@@ -19,13 +19,15 @@ public class MoreGameLoad : MonoBehaviour
 
 	public string IdAppIos = "YOUR_IOS_APP_ID";
 
+	public string UrlServer = "http://203.0.113.10:8088";
+
 	private IEnumerator Start()
 	{
 		// Forces a 5:3 aspect, e.g. 800x480, to match the requested ad size.
 		Camera.main.camera.aspect = 1.66666663f;
-		string urlWp = "http://203.0.113.10:8088/tvs/ads?w=480&h=800&prf=window&pid=" + this.IdAppWp + "&l=1";
+		string urlWp = this.UrlServer + "/tvs/ads?w=480&h=800&prf=window&pid=" + this.IdAppWp + "&l=1";
 		string urlAndroid = "http://ads.example:8088/tvs/ads?w=480&h=800&prf=android&pid=" + this.IdAppAndroid + "&l=1";
-		string urlIos = "http://203.0.113.10:8088/tvs/ads?prf=iphone&pid=" + this.IdAppIos + "&l=1";
+		string urlIos = this.UrlServer + "/tvs/ads?prf=iphone&pid=" + this.IdAppIos + "&l=1";
 		string url = string.Empty;
 		RuntimePlatform platform = Application.platform;
 		// Every platform other than Android and iPhone uses the Windows Phone feed URL.
