@@ -25,6 +25,7 @@ public class BoardSXScript : MonoBehaviour {
 	/// page.
 	/// </summary>
 	public int pos = 0;
+	public enum TYPE { THUC_AN = 1, MAY_DUONG = 4 } // board types: 0 plot, 1 feed, 2 bread, 3 dairy, 4 sugar, 5 cake, 6 popcorn, 7 loom
 	public int type = -1;
 	public int oldType = -1;
 	public GameObject objMayMoc;

@@ -53,10 +53,9 @@ public class TrangTriScript : MonoBehaviour {
 			save+=obj.GetComponent<ItemTrangTriScript>().ID+"#"+obj.transform.position.x+":"+obj.transform.position.y+":"+obj.transform.position.z+"#"+obj.transform.localScale.x+"@";
 		}
 
-		// With an empty list nothing is written, so the old saved string remains; the trailing '@'
-		// is trimmed.
-		if(save != string.Empty && save != null)
-			PlayerPrefs.SetString("ListTrangTri",save.Substring(0,save.Length-1));
+		// The trailing '@' is trimmed; an empty list is written too, so a removed last decoration
+		// does not come back.
+		PlayerPrefs.SetString("ListTrangTri",save.TrimEnd('@'));
 	}
 	// Update is called once per frame
 	void Update () {
