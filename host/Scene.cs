@@ -124,6 +124,7 @@ public static class Scene
 		Box(a, 0.5f);
 		AnimalScript s = a.AddComponent<AnimalScript>();
 		s.ID = id;
+		s.isHungry = true;	// an animal never fed (feeding time 0) waits for feed
 		Anim(a);
 		GameObject tb = Go("Bubble", a, 0, 0.4f);
 		AnimalTBScript t = tb.AddComponent<AnimalTBScript>();

@@ -110,6 +110,8 @@ public class AnimalScript : MonoBehaviour
 		}
 		else
 		{
+			// A hungry animal keeps no feeding time, so it is saved and loaded as hungry.
+			TimeBg = 0;
 			setThongBaoDoi();
 			mAni.SetBool("isHungry",true);
 		}

@@ -116,7 +116,7 @@ public class CayLauNamScript : MonoBehaviour
 					
 				}
 				// thu hoạch khi có quả
-				if(isHarv)
+				if(isHarv && !isDie)
 				{
 					// Granary capacity is 50 per NUMK1; the harvest needs room for all 3 items,
 					// e.g. SLK1 47 with NUMK1 1 just fits.
