@@ -365,7 +365,7 @@ public static class Scene
 		// ---- The boards that open beside what was tapped
 		GameObject sx = Go("BoardSX", null, 0, Away, "Board");
 		BoardSXScript bsx = sx.AddComponent<BoardSXScript>();
-		bsx.itemSx1 = Go("Slot1", sx, -1, 0.5f); bsx.itemSx2 = Go("Slot2", sx, 0, 0.5f); bsx.itemSx3 = Go("Slot3", sx, 1, 0.5f);
+		bsx.itemSx1 = Go("Slot1", sx, -1, 0.5f, "Blank"); bsx.itemSx2 = Go("Slot2", sx, 0, 0.5f, "Blank"); bsx.itemSx3 = Go("Slot3", sx, 1, 0.5f, "Blank");
 		bsx.muiten = Go("Pointer", sx, 0, -0.1f, "Pointer");
 		bsx.btnSelect = Go("Pages", sx);
 		Btn("BtnLeft", bsx.btnSelect, -1.8f, 0.5f, "Left").AddComponent<BtnLeftScript>();
@@ -415,10 +415,6 @@ public static class Scene
 
 		// ---- The screen's widgets (NGUI)
 		GameObject ui = Go("UI");
-		barScript bar = Go("Bar", ui, 0, 5).AddComponent<barScript>();
-		bar.Level = Lbl("Level", bar.gameObject, -8, 0); bar.Star = Lbl("Stars", bar.gameObject, -6, 0);
-		bar.Coin = Lbl("Coins", bar.gameObject, -2, 0); bar.Rubi = Lbl("Gems", bar.gameObject, 2, 0);
-		bar.Hoa = flowers;
 		GameObject btnShop = Btn("BtnShop", ui, 8, -4.5f, "Shop");
 		btnShop.AddComponent<BtnOpenShopScript>();
 		GameObject btnMove = Btn("BtnArrange", ui, 8, -3, "Arrange");
@@ -511,6 +507,12 @@ public static class Scene
 		GameObject levelUp = Lbl("LevelUp", ui, 0, 1);
 		Anim(levelUp, ("isRun", 1, 3f, "endRun"));
 		levelUp.AddComponent<LevelUpScript>();
+		// The bar starts after the warehouse and the banners, as a script execution order would have it:
+		// its Start pays a level-up left in a saved game.
+		barScript bar = Go("Bar", ui, 0, 5).AddComponent<barScript>();
+		bar.Level = Lbl("Level", bar.gameObject, -8, 0); bar.Star = Lbl("Stars", bar.gameObject, -6, 0);
+		bar.Coin = Lbl("Coins", bar.gameObject, -2, 0); bar.Rubi = Lbl("Gems", bar.gameObject, 2, 0);
+		bar.Hoa = flowers;
 		AnimationThuHoachScript ath = Go("Rewards", ui).AddComponent<AnimationThuHoachScript>();
 		ath.kho1 = Go("GranaryNotice", ui, -8, 4, "Granary"); ath.kho2 = Go("StorageNotice", ui, -7, 4, "Storage");
 		ath.endStar = bar.Star; ath.endCoin = bar.Coin; ath.endKC = bar.Rubi;

@@ -329,6 +329,7 @@ public class DonHangScript : MonoBehaviour {
 
 	}
 	public void setValue(int sl){
+		coin = 0;
 		RandomType(sl);
 		value1 = RandomValue1(type[0]);
 		value2 = RandomValue1(type[1]);
@@ -414,9 +415,6 @@ public class DonHangScript : MonoBehaviour {
 					}
 				}else{
 						if(ImageItemShopScript.mItem.DonHang[id] >=0){
-							while(CheckContain(id, type)){
-								id = UnityEngine.Random.Range(1,ImageItemShopScript.mItem.DonHang[id]+1);
-							}
 							type[i]=id;
 						}else{
 							type[i]=0;

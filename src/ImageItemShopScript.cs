@@ -52,8 +52,8 @@ public class ImageItemShopScript : MonoBehaviour {
 	/// <summary>
 	/// Crops 0 and 1 from level 1, then crop i from level i; animal products 0-2 from level 3,
 	/// then product i from level i+1; fruit i from level 4+i; workshop categories 4 and 5 from
-	/// level 6, then one more each level. Animal products and workshop goods start with two each:
-	/// DonHangScript.RandomType never ends when it draws such a kind twice while it has only one.
+	/// level 6, then one more each level. Workshop goods start with two categories:
+	/// DonHangScript.RandomType never ends when it draws that kind twice while it has only one.
 	/// </summary>
 	public void UpdateDonHang(){
 		int lv = MainCameraScript.Instance.LEVEL;

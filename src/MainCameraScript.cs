@@ -16,12 +16,13 @@ public class MainCameraScript : MonoBehaviour
 	// Every timer in the game counts seconds since this moment.
 	public static DateTime Jan1st1970 = new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc);
 
-	// Stars needed to leave each level, indexed by LEVEL; past level 45 barScript adds 5000 per level.
+	// Stars needed to leave each level, indexed by LEVEL; past level 45 barScript adds 5000 per level
+	// (entry 46 is that target too: the bar reads it right after the level-up from 45).
 	public static int[] LEVELSTAR = new int[]{0, 10, 40, 90, 160, 250, 360, 490, 640, 810,
 		1000, 1210, 1440, 1690, 1960, 2250, 2560, 2890, 3240, 3610,
 		4000, 4410, 4840, 5290, 5760, 6250, 6760, 7290, 7840, 8410,
 		9000, 9610, 10240, 10890, 11560, 12250, 12960, 13690, 14440, 15210,
-		16000, 16810, 17640, 18490, 19360, 20250};
+		16000, 16810, 17640, 18490, 19360, 20250, 25250};
 
 	// Reward for leaving level n, at index n-1: "coin#star#gem#type,index,count:...", where type 0 is
 	// a crop, 3 a feed and 10 a tool or material.

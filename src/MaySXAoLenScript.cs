@@ -26,7 +26,7 @@ public class MaySXAoLenScript : MonoBehaviour {
 		isClick = c;
 	}
 	// Use this for initialization
-	void Start () {
+	void Awake () {
 		mAni = image.transform.GetComponent<Animator> (); 
 		item1.SetActive (false);
 		item2.SetActive (false);

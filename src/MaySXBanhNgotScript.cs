@@ -48,7 +48,7 @@ public class MaySXBanhNgotScript : MonoBehaviour {
 		isClick = c;
 	}
 
-	void Start () {
+	void Awake () {
 		mAni = transform.GetComponent<Animator> ();
 		item1.SetActive (false);
 		item2.SetActive (false);

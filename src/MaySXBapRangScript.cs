@@ -48,7 +48,7 @@ public class MaySXBapRangScript : MonoBehaviour
 	}
 
 	// Use this for initialization
-	void Start () 
+	void Awake () 
 	{
 		mAni = image.transform.GetComponent<Animator> ();
 		item1.SetActive (false);

@@ -27,7 +27,7 @@ public class MaySXBoScript : MonoBehaviour {
 	}
 	
 	// Use this for initialization
-	void Start () {
+	void Awake () {
 		mAni = image.transform.GetComponent<Animator>();
 		item1.SetActive(false);
 		item2.SetActive(false);

@@ -42,7 +42,7 @@ public class MaySXDuong : MonoBehaviour {
     public void setClick(bool c) { isClick = c; }
 
 	// Use this for initialization
-	void Start () {
+	void Awake () {
 		mAni = transform.GetComponent<Animator> ();
 		item1.SetActive (false);
 		item2.SetActive (false);
