@@ -324,14 +324,6 @@ namespace UnityEngine
 			InFrame = false;
 		}
 
-		/// <summary>What a level load does to the old scene: every root object not marked DontDestroyOnLoad is
-		/// destroyed at once (OnDisable/OnDestroy sent). Prefabs stay. The host then builds the requested level.</summary>
-		public static void UnloadScene()
-		{
-			foreach (GameObject go in All)
-				if (go.m_Transform.m_Parent == null && !go.m_DontDestroyOnLoad) RunGameCode(() => DestroyNow(go));
-		}
-
 		/// <summary>One frame of FrameTime seconds: Awake (new/newly active), Start, mouse drag messages, Update,
 		/// LateUpdate, coroutines, animator clip events, 2D triggers, then the Destroys that are due.</summary>
 		public static void Frame()
@@ -375,13 +367,6 @@ namespace UnityEngine
 				if (left > 0) System.Threading.Thread.Sleep(left);
 			}
 		}
-		/// <summary>Runs frames until `seconds` of game time have passed.</summary>
-		public static void Run(float seconds)
-		{
-			double end = s_Time + seconds - 1e-6;
-			while (s_Time < end) Frame();
-		}
-
 		internal static void RunGameCode(Action a)
 		{
 			bool outer = InFrame;
@@ -398,8 +383,6 @@ namespace UnityEngine
 		public static void MoveMouse(Vector3 screenPoint) { Input.MoveMouse(screenPoint); }
 		/// <summary>Releases button 0: OnMouseUp and OnPress(false) to the pressed object, and OnClick unless the mouse was dragged more than 10 pixels.</summary>
 		public static void Release() { Input.Release(); }
-		/// <summary>Press then Release on target.</summary>
-		public static bool Click(GameObject target) { bool hit = Input.Press(target); Input.Release(); return hit; }
 		/// <summary>Input.GetKeyDown(k) is true until the end of the next frame.</summary>
 		public static void Key(KeyCode k) { Input.s_KeysDown.Add(k); }
 		/// <summary>Input.touchCount / GetTouch / touches report these until the end of the next frame.</summary>

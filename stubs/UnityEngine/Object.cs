@@ -12,7 +12,6 @@ namespace UnityEngine
 		readonly int m_Id = ++s_NextId;
 		string m_Name = "";
 		internal bool m_Destroyed;
-		internal bool m_DontDestroyOnLoad;
 
 		public virtual string name { get { return m_Name; } set { m_Name = value; } }
 		public int GetInstanceID() { return m_Id; }
@@ -39,7 +38,8 @@ namespace UnityEngine
 			Engine.QueueDestroy(obj, t);
 		}
 		public static void DestroyImmediate(Object obj) { if (!IsNull(obj)) Engine.DestroyNow(obj); }
-		public static void DontDestroyOnLoad(Object target) { if (!IsNull(target)) target.m_DontDestroyOnLoad = true; }
+		// The host runs one scene and never loads another, so nothing needs keeping across loads.
+		public static void DontDestroyOnLoad(Object target) { }
 
 		// ---- Finding
 		public static T FindObjectOfType<T>() where T : Object { return (T)FindObjectOfType(typeof(T)); }

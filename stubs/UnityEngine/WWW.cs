@@ -9,10 +9,6 @@ namespace UnityEngine
 	public class WWW : IDisposable
 	{
 		static readonly HttpClient s_Client = new HttpClient { Timeout = TimeSpan.FromSeconds(15) };
-		/// <summary>Lets the host point a URL elsewhere (e.g. the ad feed at a local server) before the request.</summary>
-		public static Func<string, string> Redirect;
-		/// <summary>Only loopback hosts are fetched unless this is true; any other host fails with an error.</summary>
-		public static bool AllowRemote;
 
 		readonly Task m_Task;
 		byte[] m_Bytes = new byte[0];
@@ -23,8 +19,7 @@ namespace UnityEngine
 		public WWW(string url)
 		{
 			this.url = url;
-			string target = Redirect != null ? Redirect(url) : url;
-			m_Task = Task.Run(() => Fetch(target));
+			m_Task = Task.Run(() => Fetch(url));
 		}
 
 		async Task Fetch(string target)
@@ -32,7 +27,8 @@ namespace UnityEngine
 			try
 			{
 				Uri uri = new Uri(target);
-				if (!AllowRemote && !uri.IsLoopback) { m_Error = "Couldn't connect to host " + uri.Host + " (only loopback is reachable)"; return; }
+				// This machine reaches no other host: only loopback is fetched.
+				if (!uri.IsLoopback) { m_Error = "Couldn't connect to host " + uri.Host + " (only loopback is reachable)"; return; }
 				using (HttpResponseMessage r = await s_Client.GetAsync(uri).ConfigureAwait(false))
 				{
 					m_Bytes = await r.Content.ReadAsByteArrayAsync().ConfigureAwait(false);
