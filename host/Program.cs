@@ -122,7 +122,7 @@ public class FarmHost : IDisposable
 		Unload();
 	}
 
-	// The scene goes as Unity unloads it: its objects are destroyed (OnDisable, OnDestroy).
+	// The scene goes as Unity unloads it: its objects are destroyed.
 	static void Unload()
 	{
 		foreach (GameObject g in Engine.All)

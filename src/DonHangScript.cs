@@ -256,8 +256,8 @@ public class DonHangScript : MonoBehaviour {
 
 	}
 	/// <summary>
-	/// Only categories 0 and 2 count against SLK1. Every other handled category except 7 counts
-	/// against SLK2.
+	/// Only categories 0 and 2 count against SLK1. Every other handled category counts against
+	/// SLK2.
 	/// </summary>
 	void Sub(int[] v){
 		if(v[0]== -1){
@@ -290,6 +290,7 @@ public class DonHangScript : MonoBehaviour {
 			break;
 		case 7:
 			KhoScript.mKho.BanhNgots[v[1]] -= v[2];
+			MainCameraScript.Instance.SLK2 -= v[2];
 			break;
 		case 8:
 			KhoScript.mKho.BapRangs[v[1]] -= v[2];

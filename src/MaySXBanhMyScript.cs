@@ -419,7 +419,7 @@ public int[] idWait = new int[3]{-1,-2,-2}; // -2 hang le, 1 ng thuong, 2 vip ca
 				KhoScript.mKho.ThuHoachs[1] -=2;
 				MainCameraScript.Instance.SLK1-=2;
 				KhoScript.mKho.SPGiaSucs[1] -=1;
-				MainCameraScript.Instance.SLK1 -=1;
+				MainCameraScript.Instance.SLK2 -=1;
 				timeBg = (DateTime.UtcNow - MainCameraScript.Jan1st1970).TotalSeconds;
 				if (!isFull&&!isRun){
 					mAni.SetBool("isRun",true);

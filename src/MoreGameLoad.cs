@@ -148,11 +148,12 @@ public class MoreGameLoad : MonoBehaviour
 	{
 		if (this.isLoaded)
 		{
-			// Only the first four slots get images, even if five were filled.
+			// Each of the five slots filled gets its image.
 			this.Games[0].UpdateImage();
 			this.Games[1].UpdateImage();
 			this.Games[2].UpdateImage();
 			this.Games[3].UpdateImage();
+			this.Games[4].UpdateImage();
 			// Cleared so the downloads start only once.
 			this.isLoaded = false;
 		}

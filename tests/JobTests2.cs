@@ -164,7 +164,7 @@ public class JobTests2 : Play
 	{
 		SavedGame();
 		MoreGameLoad more = Game.Find("MoreGames").GetComponent<MoreGameLoad>();
-		Until(() => Game.Find("Game4").GetComponent<BoxCollider2D>() != null);
+		Until(() => Game.Find("Game5").GetComponent<BoxCollider2D>() != null);
 		Assert.Equal(AdServer.Names.Take(5), more.Games.Select(g => g.NameGame));
 		Assert.EndsWith("/img/0.png", more.Games[0].Render.sprite.name);
 		TextWriter console = Console.Out;

@@ -1,8 +1,7 @@
 // Stand-in for NGUI's UI2DSprite: a widget showing a Unity Sprite.
 using UnityEngine;
 
-public class UI2DSprite : UIWidget
+public class UI2DSprite : MonoBehaviour
 {
-	[SerializeField] Sprite mSprite;
-	public Sprite sprite2D { get { return mSprite; } set { mSprite = value; } }
+	public Sprite sprite2D;
 }

@@ -1,42 +1,22 @@
 // Stand-in for NGUI's UIGrid: lays its children out in rows of cells.
-using System.Collections.Generic;
 using UnityEngine;
 
 public class UIGrid : MonoBehaviour
 {
-	public enum Arrangement { Horizontal, Vertical }
-
-	public Arrangement arrangement = Arrangement.Horizontal;
 	public int maxPerLine;
 	public float cellWidth = 200f;
 	public float cellHeight = 200f;
-	public bool sorted;
-	public bool hideInactive = true;
-	public bool repositionNow;
 
-	void Start() { Reposition(); }
-
-	void Update()
-	{
-		if (repositionNow) { repositionNow = false; Reposition(); }
-	}
-
-	/// <summary>Places the (active, unless hideInactive is off) children cell by cell: along x, a new row
-	/// (down, -cellHeight) every maxPerLine (0: one line). Vertical swaps the axes. z is kept.</summary>
+	/// <summary>Places the active children cell by cell: along x, a new row (down, -cellHeight)
+	/// every maxPerLine. z is kept.</summary>
 	public void Reposition()
 	{
-		List<Transform> list = new List<Transform>();
-		foreach (Transform t in transform)
-			if (!hideInactive || t.gameObject.activeSelf) list.Add(t);
-		if (sorted) list.Sort((a, b) => string.CompareOrdinal(a.name, b.name));
 		int x = 0, y = 0;
-		foreach (Transform t in list)
+		foreach (Transform t in transform)
 		{
-			float z = t.localPosition.z;
-			t.localPosition = arrangement == Arrangement.Horizontal
-				? new Vector3(cellWidth * x, -cellHeight * y, z)
-				: new Vector3(cellWidth * y, -cellHeight * x, z);
-			if (++x >= maxPerLine && maxPerLine > 0) { x = 0; ++y; }
+			if (!t.gameObject.activeSelf) continue;
+			t.localPosition = new Vector3(cellWidth * x, -cellHeight * y, t.localPosition.z);
+			if (++x >= maxPerLine) { x = 0; ++y; }
 		}
 	}
 }

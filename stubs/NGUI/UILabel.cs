@@ -1,8 +1,7 @@
 // Stand-in for NGUI's UILabel: a widget showing text.
 using UnityEngine;
 
-public class UILabel : UIWidget
+public class UILabel : MonoBehaviour
 {
-	[SerializeField] string mText = "";
-	public string text { get { return mText; } set { mText = value ?? ""; } }
+	public string text = "";
 }

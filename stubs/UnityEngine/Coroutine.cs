@@ -1,26 +1,20 @@
-// Stand-in for Unity's coroutine handles and yield instructions (Coroutine, WaitForSeconds, WaitForEndOfFrame).
+// Stand-in for Unity's coroutine handle and yield instruction (Coroutine, WaitForSeconds).
 using System.Collections;
 
 namespace UnityEngine
 {
-	public class YieldInstruction { }
-
-	public sealed class WaitForSeconds : YieldInstruction
+	public sealed class WaitForSeconds
 	{
 		internal readonly float m_Seconds;
 		public WaitForSeconds(float seconds) { m_Seconds = seconds; }
 	}
 
-	public sealed class WaitForEndOfFrame : YieldInstruction { }
-
-	public sealed class Coroutine : YieldInstruction
+	public sealed class Coroutine
 	{
 		internal MonoBehaviour m_Owner;
 		internal IEnumerator m_Routine;
-		internal string m_MethodName;
-		internal bool m_IsInvoke;
 		internal bool m_Done;
-		// What the routine waits on: null (next frame), WaitForSeconds (m_ResumeAt), WWW, or another Coroutine.
+		// What the routine waits on: null (next frame), WaitForSeconds (m_ResumeAt) or WWW.
 		internal object m_Wait;
 		internal double m_ResumeAt;
 		internal int m_WaitFrame;

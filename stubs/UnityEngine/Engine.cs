@@ -27,7 +27,7 @@ namespace UnityEngine
 		/// <summary>True while the engine runs game code (Frame, or input sent by Press/MoveMouse/Release).
 		/// Awake runs at once for objects made or activated then; outside (the host building a scene) it waits for the next Frame.</summary>
 		public static bool InFrame { get; private set; }
-		/// <summary>Exceptions thrown by game code that the engine caught and logged (Unity logs them and goes on); the first 1000.</summary>
+		/// <summary>Exceptions thrown by game code that the engine caught and logged (Unity logs them and goes on).</summary>
 		public static readonly List<Exception> Exceptions = new List<Exception>();
 
 		// ---- Registry
@@ -60,7 +60,7 @@ namespace UnityEngine
 			{
 				List<GameObject> r = new List<GameObject>();
 				foreach (GameObject go in s_Objects.ToArray())
-					if (go.m_Transform.m_Parent == null && !go.m_IsPrefab && !go.m_Destroyed) AddTree(go, r);
+					if (go.m_Transform.m_Parent == null && !go.m_IsPrefab) AddTree(go, r);
 				return r;
 			}
 		}
@@ -75,44 +75,37 @@ namespace UnityEngine
 			foreach (GameObject go in All) if (Matches(go, name)) return go;
 			return null;
 		}
-		internal static bool Matches(GameObject go, string path)
+		static bool Matches(GameObject go, string path)
 		{
-			bool rooted = path.StartsWith("/");
-			string[] parts = path.Trim('/').Split('/');
+			string[] parts = path.Split('/');
 			Transform t = go.m_Transform;
 			for (int i = parts.Length - 1; i >= 0; i--)
 			{
 				if (t == null || t.m_GameObject.name != parts[i]) return false;
 				t = t.m_Parent;
 			}
-			return !rooted || t == null;
+			return true;
 		}
 		/// <summary>Marks a root GameObject as a prefab asset: it stays out of the scene (no messages, triggers,
 		/// Find or All) and serves only as an original for Instantiate / NGUITools.AddChild. Copies are in the scene.</summary>
 		public static GameObject Prefab(GameObject go)
 		{
-			if (go.m_Transform.m_Parent != null) go.m_Transform.SetParentNoMessages(null);
 			go.m_IsPrefab = true;
 			return go;
 		}
 
-		// ---- Awake / OnEnable / OnDisable
+		// ---- Awake (no script of the game has OnEnable, OnDisable or OnDestroy)
 		internal static void Awaken(MonoBehaviour mb)
 		{
-			if (mb.m_Awoken || mb.m_Destroyed) return;
+			if (mb.m_Awoken) return;
 			mb.m_Awoken = true;
 			Call(mb, "Awake");
-			if (mb.m_Enabled && !mb.m_Destroyed && mb.m_GameObject.activeInHierarchy) Call(mb, "OnEnable");
 		}
 		internal static void Activated(GameObject go)
 		{
-			if (!go.inScene) return;
+			if (!go.inScene || !InFrame) return;
 			foreach (Component c in go.m_Components.ToArray())
-			{
-				if (!(c is MonoBehaviour mb) || mb.m_Destroyed || !go.activeInHierarchy) continue;
-				if (!mb.m_Awoken) { if (InFrame) Awaken(mb); }
-				else if (mb.m_Enabled) Call(mb, "OnEnable");
-			}
+				if (c is MonoBehaviour mb && go.activeInHierarchy) Awaken(mb);
 			foreach (Transform t in go.m_Transform.m_Children.ToArray())
 				if (t.m_GameObject.m_ActiveSelf) Activated(t.m_GameObject);
 		}
@@ -122,14 +115,12 @@ namespace UnityEngine
 			foreach (Component c in go.m_Components.ToArray())
 			{
 				if (c is Animator an) an.Reset();
-				if (!(c is MonoBehaviour mb) || mb.m_Destroyed) continue;
-				if (mb.m_Awoken && mb.m_Enabled) Call(mb, "OnDisable");
-				StopCoroutines(mb, x => true);
+				if (c is MonoBehaviour mb) StopCoroutines(mb);
 			}
 			foreach (Transform t in go.m_Transform.m_Children.ToArray())
 				if (t.m_GameObject.m_ActiveSelf) Deactivated(t.m_GameObject);
 		}
-		static bool Live(MonoBehaviour mb) { return !mb.m_Destroyed && mb.m_GameObject.activeInHierarchy && mb.m_GameObject.inScene; }
+		static bool Live(MonoBehaviour mb) { return mb.m_GameObject.activeInHierarchy && mb.m_GameObject.inScene; }
 
 		// ---- Messages by name
 		static readonly Dictionary<(Type, string, bool), MethodInfo> s_Methods = new Dictionary<(Type, string, bool), MethodInfo>();
@@ -142,7 +133,7 @@ namespace UnityEngine
 				MethodInfo other = null;
 				foreach (MethodInfo mi in t.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
 				{
-					if (mi.Name != name || mi.IsGenericMethodDefinition) continue;
+					if (mi.Name != name) continue;
 					int n = mi.GetParameters().Length;
 					if (n == (hasArg ? 1 : 0)) { m = mi; break; }
 					if (n <= 1 && other == null) other = mi;
@@ -152,45 +143,33 @@ namespace UnityEngine
 			s_Methods[key] = m;
 			return m;
 		}
-		/// <summary>Calls the named method on mb; found tells whether it exists. Exceptions are logged, as Unity does.</summary>
-		internal static object Invoke(MonoBehaviour mb, string name, object arg, bool hasArg, out bool found)
+		/// <summary>Calls the named method on mb, if it has one. Exceptions are logged, as Unity does.</summary>
+		static object Invoke(MonoBehaviour mb, string name, object arg, bool hasArg)
 		{
 			MethodInfo m = FindMethod(mb.GetType(), name, hasArg);
-			found = m != null;
 			if (m == null) return null;
-			object[] args = null;
-			ParameterInfo[] ps = m.GetParameters();
-			if (ps.Length == 1)
-			{
-				Type pt = ps[0].ParameterType;
-				args = new object[] { arg == null && pt.IsValueType ? Activator.CreateInstance(pt) : arg };
-			}
-			try { return m.Invoke(mb, args); }
-			catch (TargetInvocationException e) { LogException(e.InnerException ?? e); }
-			catch (ArgumentException e) { LogException(e); }
+			try { return m.Invoke(mb, m.GetParameters().Length == 1 ? new object[] { arg } : null); }
+			catch (TargetInvocationException e) { LogException(e.InnerException); }
 			return null;
 		}
 		internal static void LogException(Exception e)
 		{
-			if (Exceptions.Count < 1000) Exceptions.Add(e);
+			Exceptions.Add(e);
 			Debug.LogException(e);
 		}
 		/// <summary>Calls a message on one behaviour; a returned IEnumerator runs as a coroutine.</summary>
-		internal static bool Call(MonoBehaviour mb, string name) { return Call(mb, name, null, false); }
-		internal static bool Call(MonoBehaviour mb, string name, object arg, bool hasArg)
+		static void Call(MonoBehaviour mb, string name) { Call(mb, name, null, false); }
+		static void Call(MonoBehaviour mb, string name, object arg, bool hasArg)
 		{
-			object r = Invoke(mb, name, arg, hasArg, out bool found);
-			if (r is IEnumerator e && !mb.m_Destroyed && mb.m_GameObject.activeInHierarchy) StartCoroutine(mb, e);
-			return found;
+			object r = Invoke(mb, name, arg, hasArg);
+			if (r is IEnumerator e) StartCoroutine(mb, e);
 		}
-		/// <summary>Sends a message to every MonoBehaviour of an active GameObject; false when none has the method.</summary>
-		internal static bool Send(GameObject go, string name, object arg, bool hasArg)
+		/// <summary>Sends a message to every MonoBehaviour of an active GameObject.</summary>
+		internal static void Send(GameObject go, string name, object arg, bool hasArg)
 		{
-			if (go == null || !go.activeInHierarchy) return false;
-			bool any = false;
+			if (!go.activeInHierarchy) return;
 			foreach (Component c in go.m_Components.ToArray())
-				if (c is MonoBehaviour mb && !mb.m_Destroyed && Call(mb, name, arg, hasArg)) any = true;
-			return any;
+				if (c is MonoBehaviour mb) Call(mb, name, arg, hasArg);
 		}
 
 		// ---- Coroutines
@@ -209,7 +188,6 @@ namespace UnityEngine
 			}
 			catch (Exception e) { c.m_Done = true; LogException(e); return; }
 			object y = c.m_Routine.Current;
-			if (y is IEnumerator nested) y = StartCoroutine(c.m_Owner, nested);
 			c.m_Wait = y;
 			c.m_WaitFrame = s_FrameCount;
 			if (y is WaitForSeconds w) c.m_ResumeAt = s_Time + w.m_Seconds;
@@ -218,7 +196,6 @@ namespace UnityEngine
 		{
 			object w = c.m_Wait;
 			if (w is WWW www) return www.isDone;
-			if (w is Coroutine other) return other.m_Done;
 			if (s_FrameCount <= c.m_WaitFrame) return false;
 			if (w is WaitForSeconds) return s_Time + 1e-6 >= c.m_ResumeAt;
 			return true;
@@ -228,70 +205,30 @@ namespace UnityEngine
 			foreach (Coroutine c in s_Coroutines.ToArray())
 			{
 				if (c.m_Done) continue;
-				if (c.m_Owner.m_Destroyed || !c.m_Owner.m_GameObject.activeInHierarchy) { c.m_Done = true; continue; }
+				if (!c.m_Owner.m_GameObject.activeInHierarchy) { c.m_Done = true; continue; }
 				if (Ready(c)) Step(c);
 			}
 			s_Coroutines.RemoveAll(c => c.m_Done);
 		}
-		internal static void StopCoroutines(MonoBehaviour owner, Predicate<Coroutine> which)
+		static void StopCoroutines(MonoBehaviour owner)
 		{
-			foreach (Coroutine c in s_Coroutines) if (c.m_Owner == (object)owner && which(c)) c.m_Done = true;
-		}
-		internal static bool HasCoroutine(MonoBehaviour owner, Predicate<Coroutine> which)
-		{
-			foreach (Coroutine c in s_Coroutines) if (!c.m_Done && c.m_Owner == (object)owner && which(c)) return true;
-			return false;
+			foreach (Coroutine c in s_Coroutines) if (c.m_Owner == (object)owner) c.m_Done = true;
 		}
 
-		// ---- Destroy
+		// ---- Destroy (the game destroys GameObjects only)
 		internal static void QueueDestroy(Object obj, float delay) { s_PendingDestroy.Add(new KeyValuePair<Object, double>(obj, s_Time + delay)); }
 		static void ProcessDestroys()
 		{
-			for (int pass = 0; pass < 16; pass++)
-			{
-				List<Object> due = new List<Object>();
-				s_PendingDestroy.RemoveAll(kv => { if (kv.Value <= s_Time + 1e-6) { due.Add(kv.Key); return true; } return false; });
-				if (due.Count == 0) return;
-				foreach (Object o in due) DestroyNow(o);
-			}
+			List<Object> due = new List<Object>();
+			s_PendingDestroy.RemoveAll(kv => { if (kv.Value <= s_Time + 1e-6) { due.Add(kv.Key); return true; } return false; });
+			foreach (Object o in due) DestroyNow(o);
 		}
 		internal static void DestroyNow(Object obj)
 		{
 			if (obj.m_Destroyed) return;
-			if (obj is Transform) { Debug.LogError("Destroying the transform component is not allowed."); return; }
-			if (obj is GameObject go)
-			{
-				bool live = go.inScene && go.activeInHierarchy;
-				if (go.inScene) Farewell(go, live);
-				MarkDestroyed(go);
-				go.m_Transform.SetParentNoMessages(null);
-				return;
-			}
-			if (obj is Component c)
-			{
-				if (c is MonoBehaviour mb && mb.m_Awoken && c.m_GameObject.inScene)
-				{
-					if (mb.m_Enabled && c.m_GameObject.activeInHierarchy) Call(mb, "OnDisable");
-					Call(mb, "OnDestroy");
-				}
-				c.m_Destroyed = true;
-				c.m_GameObject.m_Components.Remove(c);
-				Untrack(c);
-				if (c is MonoBehaviour m2) StopCoroutines(m2, x => true);
-				return;
-			}
-			obj.m_Destroyed = true;
-		}
-		static void Farewell(GameObject go, bool live)
-		{
-			live = live && go.m_ActiveSelf;
-			foreach (Component c in go.m_Components.ToArray())
-			{
-				if (!(c is MonoBehaviour mb) || !mb.m_Awoken || mb.m_Destroyed) continue;
-				if (live && mb.m_Enabled) Call(mb, "OnDisable");
-				Call(mb, "OnDestroy");
-			}
-			foreach (Transform t in go.m_Transform.m_Children.ToArray()) Farewell(t.m_GameObject, live);
+			GameObject go = (GameObject)obj;
+			MarkDestroyed(go);
+			go.m_Transform.SetParentNoMessages(null);
 		}
 		static void MarkDestroyed(GameObject go)
 		{
@@ -300,7 +237,7 @@ namespace UnityEngine
 			{
 				c.m_Destroyed = true;
 				Untrack(c);
-				if (c is MonoBehaviour mb) StopCoroutines(mb, x => true);
+				if (c is MonoBehaviour mb) StopCoroutines(mb);
 			}
 			go.m_Destroyed = true;
 			s_Objects.Remove(go);
@@ -317,7 +254,7 @@ namespace UnityEngine
 			}
 			s_Objects.Clear(); s_Behaviours.Clear(); s_Colliders.Clear(); s_Animators.Clear(); s_Cameras.Clear();
 			s_Coroutines.Clear(); s_PendingDestroy.Clear(); Exceptions.Clear();
-			s_Time = 0; s_FrameCount = 0; s_DeltaTime = 0f; Time.timeScale = 1f;
+			s_Time = 0; s_FrameCount = 0; s_DeltaTime = 0f;
 			Input.Clear();
 			Physics2D.Clear();
 			Application.Clear();
@@ -325,7 +262,7 @@ namespace UnityEngine
 		}
 
 		/// <summary>One frame of FrameTime seconds: Awake (new/newly active), Start, mouse drag messages, Update,
-		/// LateUpdate, coroutines, animator clip events, 2D triggers, then the Destroys that are due.</summary>
+		/// coroutines, animator clip events, 2D triggers, then the Destroys that are due.</summary>
 		public static void Frame()
 		{
 			Stopwatch sw = Stopwatch.StartNew();
@@ -334,7 +271,7 @@ namespace UnityEngine
 			try
 			{
 				s_FrameCount++;
-				s_DeltaTime = FrameTime * Time.timeScale;
+				s_DeltaTime = FrameTime;
 				s_Time += s_DeltaTime;
 				foreach (MonoBehaviour mb in s_Behaviours.ToArray())
 					if (!mb.m_Awoken && Live(mb)) Awaken(mb);
@@ -352,8 +289,6 @@ namespace UnityEngine
 				Input.DeliverDrag();
 				foreach (MonoBehaviour mb in s_Behaviours.ToArray())
 					if (mb.m_Started && mb.m_Enabled && Live(mb)) Call(mb, "Update");
-				foreach (MonoBehaviour mb in s_Behaviours.ToArray())
-					if (mb.m_Started && mb.m_Enabled && Live(mb)) Call(mb, "LateUpdate");
 				StepCoroutines();
 				Animator.StepAll(s_DeltaTime);
 				Physics2D.Step();
@@ -376,16 +311,16 @@ namespace UnityEngine
 
 		// ---- Input, as the player would deliver it
 		/// <summary>Presses mouse button 0 on target: the mouse moves to its screen point (Camera.main), then
-		/// OnMouseDown and OnPress(true) go to it. Like Unity and NGUI, only an active object with a collider
-		/// (Collider2D or Collider) receives them; returns whether it did.</summary>
+		/// OnMouseDown goes to it. Like Unity and NGUI, only an object with a collider (Collider2D or Collider)
+		/// receives it; returns whether it did.</summary>
 		public static bool Press(GameObject target) { return Input.Press(target); }
 		/// <summary>Moves the mouse; while a press is held the next frames send OnMouseDrag (every frame) and OnDrag(Vector2 delta) (when moved).</summary>
 		public static void MoveMouse(Vector3 screenPoint) { Input.MoveMouse(screenPoint); }
-		/// <summary>Releases button 0: OnMouseUp and OnPress(false) to the pressed object, and OnClick unless the mouse was dragged more than 10 pixels.</summary>
+		/// <summary>Releases button 0: OnMouseUp to the pressed object, and OnClick unless the mouse was dragged more than 10 pixels.</summary>
 		public static void Release() { Input.Release(); }
 		/// <summary>Input.GetKeyDown(k) is true until the end of the next frame.</summary>
 		public static void Key(KeyCode k) { Input.s_KeysDown.Add(k); }
-		/// <summary>Input.touchCount / GetTouch / touches report these until the end of the next frame.</summary>
-		public static void SetTouches(params Touch[] touches) { Input.s_Touches = touches ?? new Touch[0]; }
+		/// <summary>Input.touchCount / GetTouch report these until the end of the next frame.</summary>
+		public static void SetTouches(params Touch[] touches) { Input.s_Touches = touches; }
 	}
 }

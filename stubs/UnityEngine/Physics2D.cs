@@ -1,11 +1,10 @@
-// Stand-in for Unity's 2D physics triggers: BoxCollider2D boxes that overlap send OnTriggerEnter2D/Stay2D/Exit2D.
+// Stand-in for Unity's 2D physics triggers: BoxCollider2D boxes that overlap send OnTriggerStay2D/Exit2D.
 using System.Collections.Generic;
 
 namespace UnityEngine
 {
 	public class Collider2D : Behaviour
 	{
-		public bool isTrigger;
 		public Vector2 offset;
 		internal virtual Vector2 LocalSize { get { return Vector2.zero; } }
 
@@ -20,11 +19,10 @@ namespace UnityEngine
 				return new Bounds(new Vector3(c.x, c.y, transform.position.z), new Vector3(System.Math.Abs(ls.x * s.x), System.Math.Abs(ls.y * s.y), 0f));
 			}
 		}
-		public bool OverlapPoint(Vector2 p) { Bounds b = bounds; return p.x >= b.min.x && p.x <= b.max.x && p.y >= b.min.y && p.y <= b.max.y; }
 		internal override void CopyFrom(Component src, Dictionary<Object, Object> map)
 		{
 			base.CopyFrom(src, map);
-			Collider2D o = (Collider2D)src; isTrigger = o.isTrigger; offset = o.offset;
+			offset = ((Collider2D)src).offset;
 		}
 	}
 
@@ -50,15 +48,13 @@ namespace UnityEngine
 	public class Collider : Component
 	{
 		public bool enabled = true;
-		public bool isTrigger;
-		internal override void CopyFrom(Component src, Dictionary<Object, Object> map) { enabled = ((Collider)src).enabled; isTrigger = ((Collider)src).isTrigger; }
+		internal override void CopyFrom(Component src, Dictionary<Object, Object> map) { enabled = ((Collider)src).enabled; }
 	}
 
 	public class BoxCollider : Collider
 	{
-		public Vector3 center;
 		public Vector3 size = Vector3.one;
-		internal override void CopyFrom(Component src, Dictionary<Object, Object> map) { base.CopyFrom(src, map); center = ((BoxCollider)src).center; size = ((BoxCollider)src).size; }
+		internal override void CopyFrom(Component src, Dictionary<Object, Object> map) { base.CopyFrom(src, map); size = ((BoxCollider)src).size; }
 	}
 
 	public static class Physics2D
@@ -67,14 +63,14 @@ namespace UnityEngine
 
 		internal static void Clear() { s_Pairs.Clear(); }
 
-		/// <summary>One step: every pair of enabled BoxCollider2D on active scene objects whose boxes overlap gets
-		/// OnTriggerEnter2D (first frame), then OnTriggerStay2D (each frame) on both objects; pairs that part get OnTriggerExit2D.</summary>
+		/// <summary>One step: every pair of BoxCollider2D on active scene objects whose boxes overlap gets
+		/// OnTriggerStay2D (each frame) on both objects; pairs that part get OnTriggerExit2D.</summary>
 		internal static void Step()
 		{
 			List<Collider2D> live = new List<Collider2D>();
 			List<Bounds> boxes = new List<Bounds>();
 			foreach (Collider2D c in Engine.s_Colliders)
-				if (c.m_Enabled && !c.m_Destroyed && c.m_GameObject.activeInHierarchy && c.m_GameObject.inScene) { live.Add(c); boxes.Add(c.bounds); }
+				if (c.m_GameObject.activeInHierarchy && c.m_GameObject.inScene) { live.Add(c); boxes.Add(c.bounds); }
 			var now = new HashSet<(Collider2D, Collider2D)>();
 			for (int i = 0; i < live.Count; i++)
 				for (int j = i + 1; j < live.Count; j++)
@@ -86,18 +82,14 @@ namespace UnityEngine
 				}
 			var old = s_Pairs;
 			s_Pairs = now;
-			foreach (var p in now)
-			{
-				if (!old.Contains(p)) Both(p, "OnTriggerEnter2D");
-				Both(p, "OnTriggerStay2D");
-			}
+			foreach (var p in now) Both(p, "OnTriggerStay2D");
 			foreach (var p in old)
 				if (!now.Contains(p)) Both(p, "OnTriggerExit2D");
 		}
 		static void Both((Collider2D a, Collider2D b) p, string message)
 		{
-			if (!p.a.m_Destroyed) Engine.Send(p.a.m_GameObject, message, p.b, true);
-			if (!p.b.m_Destroyed) Engine.Send(p.b.m_GameObject, message, p.a, true);
+			Engine.Send(p.a.m_GameObject, message, p.b, true);
+			Engine.Send(p.b.m_GameObject, message, p.a, true);
 		}
 	}
 }

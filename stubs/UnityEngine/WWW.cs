@@ -1,4 +1,4 @@
-// Stand-in for Unity's WWW: a real HTTP GET (text, bytes, error, texture); a coroutine can `yield return` it.
+// Stand-in for Unity's WWW: a real HTTP GET (text, error, texture); a coroutine can `yield return` it.
 using System;
 using System.Net.Http;
 using System.Text;
@@ -6,9 +6,9 @@ using System.Threading.Tasks;
 
 namespace UnityEngine
 {
-	public class WWW : IDisposable
+	public class WWW
 	{
-		static readonly HttpClient s_Client = new HttpClient { Timeout = TimeSpan.FromSeconds(15) };
+		static readonly HttpClient s_Client = new HttpClient();
 
 		readonly Task m_Task;
 		byte[] m_Bytes = new byte[0];
@@ -39,12 +39,11 @@ namespace UnityEngine
 		}
 
 		public bool isDone { get { return m_Task.IsCompleted; } }
-		public float progress { get { return isDone ? 1f : 0f; } }
 		// Reading the results before the request is done waits for it.
 		public string error { get { m_Task.Wait(); return m_Error; } }
 		public byte[] bytes { get { m_Task.Wait(); return m_Bytes; } }
 		public string text { get { m_Task.Wait(); return Encoding.UTF8.GetString(m_Bytes); } }
-		/// <summary>A new texture with the image's size (PNG or JPEG), or 8x8 when the data is not an image.</summary>
+		/// <summary>A new texture with the image's size (PNG), or 8x8 when the data is not an image.</summary>
 		public Texture2D texture
 		{
 			get
@@ -55,6 +54,5 @@ namespace UnityEngine
 				return t;
 			}
 		}
-		public void Dispose() { }
 	}
 }
