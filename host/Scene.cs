@@ -323,6 +323,7 @@ public static class Scene
 		bg.AddComponent<BoxCollider>().size = new Vector3(26, 16, 1);
 		CloseShopScript cs = bg.AddComponent<CloseShopScript>();
 		cs.mCamera = cam;
+		UICamera.fallThrough = bg;	// NGUI's taps and drags that hit no widget
 		GameObject granary = Box(Go("Granary", null, -8, 2, "Granary", "kholuongthuc"), 2, 2);
 		granary.AddComponent<OpenKho1Script>();
 		Base(granary, 2, 2, false);
@@ -363,9 +364,13 @@ public static class Scene
 		for (int i = 0; i < 11; i++) ru.pos[i] = Go("ChestSpot" + i, spots, cx[i], cy[i]);
 
 		// ---- The boards that open beside what was tapped
-		GameObject sx = Go("BoardSX", null, 0, Away, "Board");
+		// The production board opens at the tapped plot's or machine's localPosition + (5, -1.5) (DatScript, the
+		// MaySX* scripts); its parent's offset brings it to the left of that object, its first slot where the guide's
+		// arrow points when a plot is replanted (plot + (-1.57, 1.28)), its slots running leftwards from there.
+		GameObject sxPlace = Go("BoardSXPlace", null, -7.57f, 2.28f);
+		GameObject sx = Go("BoardSX", sxPlace, 0, Away, "Board");
 		BoardSXScript bsx = sx.AddComponent<BoardSXScript>();
-		bsx.itemSx1 = Go("Slot1", sx, -1, 0.5f, "Blank"); bsx.itemSx2 = Go("Slot2", sx, 0, 0.5f, "Blank"); bsx.itemSx3 = Go("Slot3", sx, 1, 0.5f, "Blank");
+		bsx.itemSx1 = Go("Slot1", sx, 1, 0.5f, "Blank"); bsx.itemSx2 = Go("Slot2", sx, 0, 0.5f, "Blank"); bsx.itemSx3 = Go("Slot3", sx, -1, 0.5f, "Blank");
 		bsx.muiten = Go("Pointer", sx, 0, -0.1f, "Pointer");
 		bsx.btnSelect = Go("Pages", sx);
 		Btn("BtnLeft", bsx.btnSelect, -1.8f, 0.5f, "Left").AddComponent<BtnLeftScript>();
@@ -408,8 +413,8 @@ public static class Scene
 		ArrowScript ars = arrow.AddComponent<ArrowScript>();
 		GameObject guide = Go("Guide");
 		// Where the guide's arrow points: the first plot, the replanted plot, -, the shop button,
-		// the feed mill in the shop, -, the pen, the hand and the feed on the pen's board.
-		float[] gx = { -5, -5, 0, 8, -6, 0, 5, 3.4f, 3.4f }, gy = { -2, -2, 0, -4.3f, 1.5f, 0, 3.6f, 3.7f, 2.6f };
+		// the shop's Machines tab (the feed mill is its first entry), -, the pen, the hand and the feed on the pen's board.
+		float[] gx = { -5, -5, 0, 8, 0, 0, 5, 3.4f, 3.4f }, gy = { -2, -2, 0, -4.3f, 3.2f, 0, 3.6f, 3.7f, 2.6f };
 		ars.ListPos = new GameObject[gx.Length];
 		for (int i = 0; i < gx.Length; i++) ars.ListPos[i] = Go("ArrowPos" + i, guide, gx[i], gy[i]);
 

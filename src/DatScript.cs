@@ -171,6 +171,7 @@ public class DatScript : MonoBehaviour {
 					if(MainCameraScript.IsFirst && MainCameraScript.HDSoil){
 						ArrowScript.mArrow.SetPos(transform.position- new UnityEngine.Vector3(0.83f,-1.74f,0));
 					}
+					MainCameraScript.isBoardTH = false;
 					BoardTHScript.mBoardTH.gameObject.SetActive(true);
 					BoardTHScript.mBoardTH.transform.localPosition = transform.localPosition+new UnityEngine.Vector3(-0.7f,0,0);
 					BoardTHScript.mBoardTH.THCay(this.gameObject);

@@ -95,7 +95,8 @@ public class MainCameraScript : MonoBehaviour
 
 	/// <summary>
 	/// A game that was never saved has no LEVEL and starts at level 1, with coins for the feed mill
-	/// the guide buys (1000) and a few gems.
+	/// the guide buys (1000), a few gems, and one Wheat in the granary: with the guide's harvest (2)
+	/// less its replant (1), the two Wheat its first feed takes.
 	/// </summary>
 	private void SetData()
 	{
@@ -106,7 +107,8 @@ public class MainCameraScript : MonoBehaviour
 			COIN = 2000;
 			RUBI = 20;
 			STAR = 0;
-			SLK1 = 0;
+			SLK1 = 1;
+			PlayerPrefs.SetString("ThuHoachs", "1");	// KhoScript loads it in its Start
 			SLK2 = 0;
 			NUMK1 = 1;
 			NUMK2 = 1;

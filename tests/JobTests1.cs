@@ -34,14 +34,21 @@ public class JobTests1 : Play
 		foreach (string shown in new[] { "Orders:", "BoardTH:", "Warehouse:", "Arrange mode" }) Assert.DoesNotContain(shown, screen);
 		Assert.Equal(0, Main.NUMRUONG);	// no chest opened
 		Assert.Contains("Guide arrow at Soil#1", screen);
+		// Each step does only what the arrow names: one plot harvested and replanted leave the feed's two Wheat.
 		Assert.Contains("Guide arrow at Sickle", Do("tap Soil#1"));
-		Do("drag Sickle Soil#2", "tap Soil#1", "drag Wheat Soil#1");
-		Assert.Contains("Guide arrow at BtnShop", Game.Screen());
-		Assert.Contains("Guide arrow at ShopItem#1", Do("tap BtnShop", "wait 0.6", "tap TabMachines"));
+		Assert.Contains("Guide arrow at Soil#1", Do("drag Sickle Soil#1"));
+		Assert.Contains("Guide arrow at Wheat", Do("tap Soil#1"));
+		Assert.Contains("Guide arrow at BtnShop", Do("drag Wheat Soil#1"));
+		Assert.Contains("Guide arrow at TabMachines", Do("tap BtnShop", "wait 0.6"));
+		Assert.Contains("ShopItem#1 FeedMill", Do("tap TabMachines"));
 		Assert.Contains("Guide arrow at FeedMill", Do("tap ShopItem#1", "wait 0.6", "drag FeedMillBase -1.5,1.5", "tap FeedMill"));
 		Assert.Contains("Guide arrow at ChickenPen", Do("drag ChickenFeed FeedMill"));
+		Assert.Equal(new[] { 0, 1 }, Kho.ThuHoachs[..2]);	// the feed took 2 Wheat and 1 Corn
 		Assert.Contains("Guide arrow at Hand", Do("tap ChickenPenBase"));
-		Do("drag Hand Chicken", "drag ChickenFeed#2 Chicken", "tap BtnBuy");
+		Assert.Contains("Guide arrow at ChickenFeed", Do("drag Hand Chicken"));
+		Assert.Equal(1, Kho.SPGiaSucs[0]);
+		Do("drag ChickenFeed Chicken", "tap BtnBuy");
+		Assert.Contains("Chicken (producing)", Game.List());
 		Assert.Equal(1, PlayerPrefs.GetInt("First"));
 
 		Restart();

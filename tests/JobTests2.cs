@@ -108,6 +108,10 @@ public class JobTests2 : Play
 	{
 		SavedGame();
 		Camera cam = Camera.main;
+		// A building moved or a seed dragged onto a plot reaches the Background too, which pans only for its own drags.
+		Do("tap BtnArrange", "drag GranaryBase -5,4", "tap BtnArrange", "tap Soil#1", "drag Sickle Soil#1", "tap Soil#1", "drag Wheat Soil#1");
+		Assert.Contains("Soil#1 (Wheat sprout)", Game.List());
+		Near(0, 0, cam.transform.position);
 		Do("drag Background 3,0");
 		Assert.InRange(cam.transform.position.x, -3.5f, -0.5f);
 		Do("drag Background 3,0", "drag Background 3,0", "drag Background 3,0");
@@ -118,8 +122,8 @@ public class JobTests2 : Play
 		Assert.Equal(4.5f, cam.orthographicSize, 3);
 		Do("pinch OUT", "pinch OUT", "pinch OUT");
 		Assert.Equal(2f, cam.orthographicSize);
-		Assert.Contains("BoardTH", Do("tap Soil#1"));
-		Assert.DoesNotContain("BoardTH", Do("tap Background", "tap Background"));
+		Assert.Contains("BoardTH", Do("tap Soil#2"));
+		Assert.DoesNotContain("BoardTH", Do("tap Background"));
 	}
 
 	[Fact]

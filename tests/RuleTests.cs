@@ -310,6 +310,21 @@ public class RuleTests : Play
 		NoFaults();
 	}
 
+	// ---- The Background (NGUI's fall-through): the tap that opens a board arms its flag there, the next tap closes it
+
+	[Theory]
+	[InlineData("tap Soil#1|drag Sickle Soil#1|tap Soil#1", "BoardSX:")]
+	[InlineData("tap Tree#1", "BoardTH:")]
+	[InlineData("tap ChickenPenBase", "BoardAnimal:")]
+	[InlineData("tap BtnShop|wait 0.6|tap TabDecor|tap ShopItem#1|wait 0.6|drag FenceBase 0,1|tap Fence", "DecoBoard:")]
+	[InlineData("tap BtnShop|wait 0.6", "Shop:")]
+	public void One_background_tap_closes_what_is_open(string open, string shown)
+	{
+		SavedGame();
+		Assert.Contains(shown, Do(open.Split('|')));
+		Assert.DoesNotContain(shown, Do("tap Background", "wait 0.6"));
+	}
+
 	// ---- Daily chests: three a day free, then a gem each
 
 	[Theory]

@@ -314,9 +314,9 @@ namespace UnityEngine
 		/// OnMouseDown goes to it. Like Unity and NGUI, only an object with a collider (Collider2D or Collider)
 		/// receives it; returns whether it did.</summary>
 		public static bool Press(GameObject target) { return Input.Press(target); }
-		/// <summary>Moves the mouse; while a press is held the next frames send OnMouseDrag (every frame) and OnDrag(Vector2 delta) (when moved).</summary>
+		/// <summary>Moves the mouse; while a press is held the next frames send OnMouseDrag (every frame) and NGUI's OnDrag(Vector2 delta) (when moved, see UICamera).</summary>
 		public static void MoveMouse(Vector3 screenPoint) { Input.MoveMouse(screenPoint); }
-		/// <summary>Releases button 0: OnMouseUp to the pressed object, and OnClick unless the mouse was dragged more than 10 pixels.</summary>
+		/// <summary>Releases button 0: OnMouseUp to the pressed object, then NGUI's OnClick (see UICamera) unless the mouse was dragged more than 10 pixels.</summary>
 		public static void Release() { Input.Release(); }
 		/// <summary>Input.GetKeyDown(k) is true until the end of the next frame.</summary>
 		public static void Key(KeyCode k) { Input.s_KeysDown.Add(k); }

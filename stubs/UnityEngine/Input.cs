@@ -1,4 +1,6 @@
 // Stand-in for Unity's Input (mouse, keys, touches), fed by Engine.Press/MoveMouse/Release/Key/SetTouches.
+// A press goes to two event systems, as in a Unity scene with NGUI: Unity's OnMouse* to the pressed object,
+// NGUI's OnClick/OnDrag to the widget under the finger, or to the background (UICamera).
 using System.Collections.Generic;
 
 namespace UnityEngine
@@ -7,7 +9,7 @@ namespace UnityEngine
 	{
 		static Vector3 s_MousePosition;
 		static bool s_ClickCancelled;
-		static GameObject s_Pressed;
+		static GameObject s_Pressed, s_Receiver;
 		static Vector3 s_PressPosition, s_PendingDelta;
 		internal static readonly HashSet<KeyCode> s_KeysDown = new HashSet<KeyCode>();
 		internal static Touch[] s_Touches = new Touch[0];
@@ -20,7 +22,7 @@ namespace UnityEngine
 		internal static void Clear()
 		{
 			s_MousePosition = Vector3.zero; s_ClickCancelled = false;
-			s_Pressed = null; s_PendingDelta = Vector3.zero;
+			s_Pressed = null; s_Receiver = null; UICamera.fallThrough = null; s_PendingDelta = Vector3.zero;
 			s_KeysDown.Clear(); s_Touches = new Touch[0];
 		}
 		internal static void EndFrame()
@@ -42,6 +44,7 @@ namespace UnityEngine
 			s_PressPosition = s_MousePosition; s_PendingDelta = Vector3.zero;
 			s_Pressed = HasCollider(target) ? target : null;
 			if (s_Pressed == null) return false;
+			s_Receiver = UICamera.Receiver(target);
 			Engine.RunGameCode(() => Engine.Send(target, "OnMouseDown", null, false));
 			return true;
 		}
@@ -56,18 +59,18 @@ namespace UnityEngine
 			GameObject t = s_Pressed;
 			if (t == null) return;
 			Engine.Send(t, "OnMouseDrag", null, false);
-			if (s_PendingDelta != Vector3.zero) Engine.Send(t, "OnDrag", (Vector2)s_PendingDelta, true);
+			if (s_PendingDelta != Vector3.zero && s_Receiver != null) Engine.Send(s_Receiver, "OnDrag", (Vector2)s_PendingDelta, true);
 			s_PendingDelta = Vector3.zero;
 		}
 		internal static void Release()
 		{
-			GameObject t = s_Pressed;
-			s_Pressed = null;
+			GameObject t = s_Pressed, r = s_Receiver;
+			s_Pressed = s_Receiver = null;
 			if (t == null) return;
 			Engine.RunGameCode(() =>
 			{
 				Engine.Send(t, "OnMouseUp", null, false);
-				if (!s_ClickCancelled) Engine.Send(t, "OnClick", null, false);
+				if (!s_ClickCancelled && r != null) Engine.Send(r, "OnClick", null, false);
 			});
 		}
 	}
