@@ -597,6 +597,7 @@ public class ChuongScript : MonoBehaviour
 				else{
 					
 				}
+		isAddNew=false;
 	}
 	public void KhoUp(){
 		if (isAddNew || MainCameraScript.isMove ){

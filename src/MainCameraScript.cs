@@ -159,6 +159,7 @@ public class MainCameraScript : MonoBehaviour
 		BoardOrderScript.mBoard.SaveData();
 		OpenKho1Script.mKho.SaveData();
 		OpenKho2Script.mKho.SaveData();
+		XeVeScript.mXeVe.SaveData();
 		FarmAudios.Instance.SaveInfor();
 		PlayerPrefs.Save();
 	}

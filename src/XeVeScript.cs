@@ -37,7 +37,7 @@ public class XeVeScript : MonoBehaviour {
 		}
 
 	}
-	private void SaveData()
+	public void SaveData()
 	{
 		string save = string.Empty;
 		
@@ -50,8 +50,6 @@ public class XeVeScript : MonoBehaviour {
 	}
 	// Update is called once per frame
 	void Update () {
-		// Saving happens only when Escape is pressed, so a pending payout is otherwise not
-		// persisted.
 		if(Input.GetKeyDown(KeyCode.Escape))
 		{
 			SaveData();
