@@ -297,7 +297,7 @@ public int[] idWait = new int[3]{-1,-2,-2}; // -2 hang le, 1 ng thuong, 2 vip ca
 				KhoScript.mKho.ThuHoachs[1] -=2;
 				MainCameraScript.Instance.SLK1-=2;
 				KhoScript.mKho.SPGiaSucs[0] -=2;
-				MainCameraScript.Instance.SLK1-=4;
+				MainCameraScript.Instance.SLK2-=4;
 				KhoScript.mKho.Duongs[1] -=2;
 				timeBg = (DateTime.UtcNow - MainCameraScript.Jan1st1970).TotalSeconds;
 				if (!isFull&&!isRun){
@@ -370,7 +370,7 @@ public int[] idWait = new int[3]{-1,-2,-2}; // -2 hang le, 1 ng thuong, 2 vip ca
 				MainCameraScript.Instance.SLK1-=2;
 				KhoScript.mKho.SPGiaSucs[0] -=2;
 				KhoScript.mKho.Duongs[1] -=2;
-				MainCameraScript.Instance.SLK1-=4;
+				MainCameraScript.Instance.SLK2-=4;
 				timeBg = (DateTime.UtcNow - MainCameraScript.Jan1st1970).TotalSeconds;
 				if (!isFull&&!isRun){
 					mAni.SetBool("isRun",true);

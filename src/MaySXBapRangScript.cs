@@ -222,6 +222,7 @@ public class MaySXBapRangScript : MonoBehaviour
 				GameObject sub=Instantiate(Sub, transform.position, Quaternion.identity) as GameObject;
 				sub.GetComponent<SubScript>().SubThuHoach(1,2,0);
 				KhoScript.mKho.ThuHoachs[1]-=2;
+				MainCameraScript.Instance.SLK1-=2;
 				// This also resets timeBg for the job that is already running, which restarts its
 				// timer.
 				timeBg = (System.DateTime.UtcNow - MainCameraScript.Jan1st1970).TotalSeconds;
@@ -246,6 +247,8 @@ public class MaySXBapRangScript : MonoBehaviour
 				sub.GetComponent<SubScript>().SubSPGiaSuc(0,1,2);
 				KhoScript.mKho.ThuHoachs[2]-=3;
 				KhoScript.mKho.Bos[1]-=2;
+				MainCameraScript.Instance.SLK1-=3;
+				MainCameraScript.Instance.SLK2-=2;
 				timeBg = (System.DateTime.UtcNow - MainCameraScript.Jan1st1970).TotalSeconds;
 				if(!isFull && !isRun)
 				{
@@ -272,6 +275,7 @@ public class MaySXBapRangScript : MonoBehaviour
 				GameObject sub=Instantiate(Sub, transform.position, Quaternion.identity) as GameObject;
 				sub.GetComponent<SubScript>().SubThuHoach(1,2,0);
 				KhoScript.mKho.ThuHoachs[1]-=2;
+				MainCameraScript.Instance.SLK1-=2;
 				timeBg = (System.DateTime.UtcNow - MainCameraScript.Jan1st1970).TotalSeconds;
 				if(!isFull && !isRun)
 				{
@@ -295,6 +299,8 @@ public class MaySXBapRangScript : MonoBehaviour
 				sub.GetComponent<SubScript>().SubSPGiaSuc(0,1,2);
 				KhoScript.mKho.ThuHoachs[2]-=3;
 				KhoScript.mKho.Bos[1]-=2;
+				MainCameraScript.Instance.SLK1-=3;
+				MainCameraScript.Instance.SLK2-=2;
 				timeBg = (System.DateTime.UtcNow - MainCameraScript.Jan1st1970).TotalSeconds;
 				if(!isFull && !isRun)
 				{
@@ -322,8 +328,6 @@ public class MaySXBapRangScript : MonoBehaviour
 				GameObject sub=Instantiate(Sub, transform.position, Quaternion.identity) as GameObject;
 				sub.GetComponent<SubScript>().SubThuHoach(1,2,0);
 				KhoScript.mKho.ThuHoachs[1]-=2;
-				// Only Check1 and Check lower the SLK1/SLK2 storage counters; Check2 and Check3 do
-				// not.
 				MainCameraScript.Instance.SLK1-=2;
 				timeBg = (System.DateTime.UtcNow - MainCameraScript.Jan1st1970).TotalSeconds;
 				if(!isFull && !isRun)

@@ -83,6 +83,7 @@ public class RuongScript : MonoBehaviour
 		{
 			AnimationThuHoachScript.mAniTH.setTH(transform.position,ThuHoachScript.ListThuHoach.VatPhams[id].transform.GetComponent<SpriteRenderer>().sprite,sl,1);
 			KhoScript.mKho.VatPhams[id]+=sl;
+			MainCameraScript.Instance.SLK2+=sl;
 		}
 
 

@@ -109,6 +109,7 @@ public class SubKCScript : MonoBehaviour
 			KhoScript.mKho.VatPhams[3]-=sitem1;
 			KhoScript.mKho.VatPhams[5]-=sitem2;
 			KhoScript.mKho.VatPhams[7]-=sitem3;
+			MainCameraScript.Instance.SLK2-=sitem1+sitem2+sitem3;
 			MainCameraScript.Instance.RUBI-=kc;
 			// The reward is 10 stars per previous level, e.g. a new NUMK1 of 3 gives 20.
 			AnimationThuHoachScript.mAniTH.setStar(transform.position,10*(MainCameraScript.Instance.NUMK1-1));
@@ -128,6 +129,7 @@ public class SubKCScript : MonoBehaviour
 			KhoScript.mKho.VatPhams[8]-=sitem1;
 			KhoScript.mKho.VatPhams[9]-=sitem2;
 			KhoScript.mKho.VatPhams[10]-=sitem3;
+			MainCameraScript.Instance.SLK2-=sitem1+sitem2+sitem3;
 			MainCameraScript.Instance.RUBI-=kc;
 			// Unlike subKho1, the level is raised after the goods are taken, and the reward uses
 			// the new level.

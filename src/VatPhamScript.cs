@@ -109,6 +109,7 @@ public class VatPhamScript : MonoBehaviour {
 				GameObject g = Instantiate(Sub, transform.position, Quaternion.identity) as GameObject;
 				g.GetComponent<SubScript>().SubThucAn(id, 1);
 				KhoScript.mKho.ThucAns[id] --;
+				MainCameraScript.Instance.SLK2--;
 				transform.gameObject.GetComponentInChildren<TextMesh>().text = KhoScript.mKho.ThucAns[id].ToString();
 			} else {
 				SubKCScript.mSub.setIn();
@@ -224,6 +225,7 @@ public class VatPhamScript : MonoBehaviour {
 				GameObject g = Instantiate(Sub, VatCan.transform.position, Quaternion.identity) as GameObject;
 				g.GetComponent<SubScript>().SubVatPham(id, 1);
 				KhoScript.mKho.VatPhams[id] --;
+				MainCameraScript.Instance.SLK2--;
 				subItem();
 			} else {
 				SubKCScript.mSub.setIn();
