@@ -118,7 +118,7 @@ public class JobTests1 : Play
 	{
 		string t = (Now - 3600).ToString();
 		SavedGame(() => { PlayerPrefs.SetInt("LEVEL", 5); PlayerPrefs.SetString("ListAnimalCote", "0#5:2.5:0#" + t + ":" + t + ":" + t + ":" + t);
-			PlayerPrefs.SetString("ThucAns", "1,0,0,0,0,0"); PlayerPrefs.SetInt("SLK2", 48); });
+			PlayerPrefs.SetString("ThucAns", "1,0,0,0,0,0"); PlayerPrefs.SetInt("SLK2", 49); });
 		Assert.Contains("Coins 19860", Do("tap BtnShop", "wait 0.6", "tap TabAnimals", "tap ShopItem#1", "wait 0.6", "drag Chicken#5 ChickenPen"));
 		Assert.Contains("Chicken#5 (hungry)", Game.List());
 		string screen = Do("tap BtnShop", "wait 0.6", "tap ShopItem#1", "wait 0.6", "drag Chicken#6 ChickenPen");

@@ -31,6 +31,7 @@ public class JobTests2 : Play
 		{
 			PlayerPrefs.SetInt("LEVEL", 5);
 			PlayerPrefs.SetInt("SLK1", 5);
+			PlayerPrefs.SetInt("SLK2", 5);
 			PlayerPrefs.SetString("ThuHoachs", "3,2,0,0,0,0,0,0,0");
 			PlayerPrefs.SetString("VatPhams", "0,0,0,1,0,1,0,0,1,1,1");
 		});
@@ -40,7 +41,7 @@ public class JobTests2 : Play
 		Assert.Equal(new[] { 2, 92, 10 }, new[] { Main.NUMK1, Main.RUBI, Main.STAR });
 		Assert.Equal(new[] { 0, 0, 0 }, new[] { Kho.VatPhams[3], Kho.VatPhams[5], Kho.VatPhams[7] });
 
-		Assert.Contains("Warehouse: Storage, 0/50, Brick 1, Tape 1, Paint 1, [BtnUpgrade]", Do("wait 2.5", "tap Storage"));
+		Assert.Contains("Warehouse: Storage, 3/50, Brick 1, Tape 1, Paint 1, [BtnUpgrade]", Do("wait 2.5", "tap Storage"));
 		Assert.Contains("Enlarge capacity to 100, Storage", Do("tap BtnUpgrade"));
 		Do("tap BtnUpgradeNow");
 		Assert.Equal(new[] { 2, 92, 20 }, new[] { Main.NUMK2, Main.RUBI, Main.STAR });
