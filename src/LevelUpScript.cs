@@ -1,37 +1,15 @@
 using UnityEngine;
 
 /// <summary>
-/// The level-up banner, shown the way ThongBaoSuccessScript shows its banner: the label takes the
-/// text while the "isRun" animator flag is on, and endRun (an animation event) turns it off.
+/// The level-up banner: shown as ThongBaoSuccessScript shows its banner (setRun, and endRun as an
+/// animation event), under a static of its own.
 /// </summary>
-public class LevelUpScript : MonoBehaviour {
+public class LevelUpScript : ThongBaoSuccessScript {
 
-	public static LevelUpScript mThongBao;
-	Animator mAni;
+	public static new LevelUpScript mThongBao;
 
 	void Awake () 
 	{
 		mThongBao=this;
-	}
-	// Use this for initialization
-	void Start () {
-
-		mAni=GetComponent<Animator>();
-	}
-
-	public void setRun(string t)
-	{
-		mAni.SetBool("isRun",true);
-		GetComponent<UILabel>().text=t;
-	}
-
-	public void endRun()
-	{
-		mAni.SetBool("isRun",false);
-	}
-	
-	// Update is called once per frame
-	void Update () {
-		
 	}
 }

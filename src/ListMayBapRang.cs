@@ -1,58 +1,11 @@
 using UnityEngine;
-using System.Collections.Generic;
 
 /// <summary>
-/// Saved popcorn carts are stored as MaySXBapRangScript.GetData records joined by '@'; each record
-/// holds the machine's position.
+/// The placed popcorn carts, saved under "ListMayBapRang" as MaySXBapRangScript.GetData records.
 /// </summary>
-public class ListMayBapRang : MonoBehaviour {
+public class ListMayBapRang : ListMayScript<ListMayBapRang> {
 
-	public GameObject prefMay;
-	public static ListMayBapRang mList;
-	public static List<GameObject> ListMay=new List<GameObject>();
-
-	void Awake()
-	{
-		mList=this;
-		// The list is static, so a scene loaded again would still hold the old scene's objects.
-		ListMay.Clear();
-	}
-	// Use this for initialization
-	void Start () {
-		SetData();
-	}
-	private void SetData()
-	{
-		string str=PlayerPrefs.GetString("ListMayBapRang");
-
-		if(str != null && str != string.Empty)
-		{
-			string[] list=str.Split('@');
-			foreach(string entry in list)
-			{
-				if(entry != null && entry != string.Empty)
-				{
-					// SetData places the copy, marks it as already placed and restores its queue;
-					// setAdd is not called, as it pays for a new one.
-					GameObject k=(GameObject)Instantiate(prefMay,prefMay.transform.position,Quaternion.identity);
-					k.GetComponent<MaySXBapRangScript>().SetData(entry);
-					ListMay.Add(k);
-				}
-			}
-		}
-	}
-	public void SaveData()
-	{
-		string save=string.Empty;
-
-		foreach(GameObject obj in ListMay)
-		{
-			save+=obj.GetComponent<MaySXBapRangScript>().GetData()+"@";
-		}
-
-		// With an empty list nothing is written; machines are never removed, so no old record
-		// comes back.
-		if(save != string.Empty && save != null)
-			PlayerPrefs.SetString("ListMayBapRang",save.Substring(0,save.Length-1));
-	}
+	protected override string Key { get { return "ListMayBapRang"; } }
+	protected override void SetMay(GameObject k, string entry) { k.GetComponent<MaySXBapRangScript>().SetData(entry); }
+	protected override string GetMay(GameObject k) { return k.GetComponent<MaySXBapRangScript>().GetData(); }
 }

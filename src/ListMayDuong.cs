@@ -1,58 +1,11 @@
 using UnityEngine;
-using System.Collections.Generic;
 
 /// <summary>
-/// Saved sugar mills are stored as MaySXDuong.GetData records joined by '@'; each record
-/// holds the machine's position.
+/// The placed sugar mills, saved under "ListMayDuong" as MaySXDuong.GetData records.
 /// </summary>
-public class ListMayDuong : MonoBehaviour {
+public class ListMayDuong : ListMayScript<ListMayDuong> {
 
-	public GameObject prefMay;
-	public static ListMayDuong mList;
-	public static List<GameObject> ListMay=new List<GameObject>();
-
-	void Awake()
-	{
-		mList=this;
-		// The list is static, so a scene loaded again would still hold the old scene's objects.
-		ListMay.Clear();
-	}
-	// Use this for initialization
-	void Start () {
-		SetData();
-	}
-	private void SetData()
-	{
-		string str=PlayerPrefs.GetString("ListMayDuong");
-
-		if(str != null && str != string.Empty)
-		{
-			string[] list=str.Split('@');
-			foreach(string entry in list)
-			{
-				if(entry != null && entry != string.Empty)
-				{
-					// SetData places the copy, marks it as already placed and restores its queue;
-					// setAdd is not called, as it pays for a new one.
-					GameObject k=(GameObject)Instantiate(prefMay,prefMay.transform.position,Quaternion.identity);
-					k.GetComponent<MaySXDuong>().SetData(entry);
-					ListMay.Add(k);
-				}
-			}
-		}
-	}
-	public void SaveData()
-	{
-		string save=string.Empty;
-
-		foreach(GameObject obj in ListMay)
-		{
-			save+=obj.GetComponent<MaySXDuong>().GetData()+"@";
-		}
-
-		// With an empty list nothing is written; machines are never removed, so no old record
-		// comes back.
-		if(save != string.Empty && save != null)
-			PlayerPrefs.SetString("ListMayDuong",save.Substring(0,save.Length-1));
-	}
+	protected override string Key { get { return "ListMayDuong"; } }
+	protected override void SetMay(GameObject k, string entry) { k.GetComponent<MaySXDuong>().SetData(entry); }
+	protected override string GetMay(GameObject k) { return k.GetComponent<MaySXDuong>().GetData(); }
 }

@@ -6,8 +6,6 @@ using Xunit;
 
 public class JobTests1 : Play
 {
-	// Every timer in the game counts seconds since 1970 (MainCameraScript.Jan1st1970).
-	static double Now { get { return (DateTime.UtcNow - MainCameraScript.Jan1st1970).TotalSeconds; } }
 	const string NoOrder = "#-1:-1:-1#-1:-1:-1#-1:-1:-1#-1:-1:-1#-1:-1:-1";
 
 	[Fact]

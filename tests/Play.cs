@@ -1,6 +1,7 @@
 // The tests' start: the game's own start (FarmHost) on a saved-game file of the test's own.
 using System;
 using System.IO;
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -13,6 +14,8 @@ public abstract class Play : IDisposable
 	protected FarmHost Game;
 
 	protected static MainCameraScript Main { get { return MainCameraScript.Instance; } }
+	// Every timer in the game counts seconds since 1970 (MainCameraScript.Jan1st1970).
+	protected static long Now { get { return (long)(DateTime.UtcNow - MainCameraScript.Jan1st1970).TotalSeconds; } }
 	protected static KhoScript Kho { get { return KhoScript.mKho; } }
 
 	/// <summary>A new game: nothing saved, the guide on.</summary>
@@ -54,6 +57,9 @@ public abstract class Play : IDisposable
 		foreach (string c in commands) screen = Game.Do(c);
 		return screen;
 	}
+
+	/// <summary>Fails with what the game threw, if it threw (the engine logs it and goes on, as Unity does).</summary>
+	protected static void NoFaults() { Assert.True(Engine.Exceptions.Count == 0, string.Join("\n", Engine.Exceptions.Select(e => e.GetType().Name + ": " + e.Message + " " + e.StackTrace))); }
 
 	public void Dispose()
 	{

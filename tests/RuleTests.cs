@@ -6,7 +6,6 @@ using Xunit;
 
 public class RuleTests : Play
 {
-	static long Now { get { return (long)(DateTime.UtcNow - MainCameraScript.Jan1st1970).TotalSeconds; } }
 	static int[] Stock(string array) { return (int[])typeof(KhoScript).GetField(array).GetValue(Kho); }
 	// A machine's public field (idRun, idWait, thuhoach, timeBg), whichever MaySX* script it has.
 	object Machine(string name, string field, object set = null)
@@ -20,7 +19,6 @@ public class RuleTests : Play
 		}
 		return null;
 	}
-	static void NoFaults() { Assert.True(Engine.Exceptions.Count == 0, string.Join("\n", Engine.Exceptions.Select(e => e.GetType().Name + ": " + e.Message + " " + e.StackTrace))); }
 
 	// ---- Capacity: granary SLK1 against NUMK1*50, storage SLK2 against NUMK2*50
 
