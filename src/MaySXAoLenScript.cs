@@ -214,9 +214,6 @@ public class MaySXAoLenScript : MonoBehaviour {
 				// SLK2 is the storage count that Click checks against, so it must drop by the same
 				// amount as the stock.
 				MainCameraScript.Instance.SLK2 -= 3;
-				// This resets timeBg even though the order is only queued, so adding to the queue
-				// restarts the clock for the order that is already running.
-				timeBg = (System.DateTime.UtcNow - MainCameraScript.Jan1st1970).TotalSeconds;
 				if(!isFull && !isRun){
 					mAni.SetBool("isRun",true);
 					isRun = true;
@@ -232,7 +229,6 @@ public class MaySXAoLenScript : MonoBehaviour {
 				temp.GetComponent<SubScript>().SubSPGiaSuc(4,2,0);
 				KhoScript.mKho.SPGiaSucs[4] -= 2;
 				MainCameraScript.Instance.SLK2 -= 2;
-				timeBg = (System.DateTime.UtcNow - MainCameraScript.Jan1st1970).TotalSeconds;
 				if(!isFull && !isRun){
 					mAni.SetBool("isRun",true);
 					isRun = true;
@@ -248,7 +244,6 @@ public class MaySXAoLenScript : MonoBehaviour {
 				temp.GetComponent<SubScript>().SubSPGiaSuc(4,1,0);
 				KhoScript.mKho.SPGiaSucs[4] -= 1;
 				MainCameraScript.Instance.SLK2 -= 1;
-				timeBg = (System.DateTime.UtcNow - MainCameraScript.Jan1st1970).TotalSeconds;
 				if(!isFull && !isRun){
 					mAni.SetBool("isRun",true);
 					isRun = true;
@@ -270,7 +265,6 @@ public class MaySXAoLenScript : MonoBehaviour {
 				temp.GetComponent<SubScript>().SubSPGiaSuc(4,3,0);
 				KhoScript.mKho.SPGiaSucs[4] -= 3;
 				MainCameraScript.Instance.SLK2 -= 3;
-				timeBg = (System.DateTime.UtcNow - MainCameraScript.Jan1st1970).TotalSeconds;
 				if(!isFull && !isRun){
 					mAni.SetBool("isRun",true);
 					isRun = true;
@@ -286,7 +280,6 @@ public class MaySXAoLenScript : MonoBehaviour {
 				temp.GetComponent<SubScript>().SubSPGiaSuc(4,2,0);
 				KhoScript.mKho.SPGiaSucs[4] -= 2;
 				MainCameraScript.Instance.SLK2 -= 2;
-				timeBg = (System.DateTime.UtcNow - MainCameraScript.Jan1st1970).TotalSeconds;
 				if(!isFull && !isRun){
 					mAni.SetBool("isRun",true);
 					isRun = true;
@@ -302,7 +295,6 @@ public class MaySXAoLenScript : MonoBehaviour {
 				temp.GetComponent<SubScript>().SubSPGiaSuc(4,1,0);
 				KhoScript.mKho.SPGiaSucs[4] -= 1;
 				MainCameraScript.Instance.SLK2 -= 1;
-				timeBg = (System.DateTime.UtcNow - MainCameraScript.Jan1st1970).TotalSeconds;
 				if(!isFull && !isRun){
 					mAni.SetBool("isRun",true);
 					isRun = true;
@@ -324,7 +316,6 @@ public class MaySXAoLenScript : MonoBehaviour {
 				temp.GetComponent<SubScript>().SubSPGiaSuc(4,3,0);
 				KhoScript.mKho.SPGiaSucs[4] -= 3;
 				MainCameraScript.Instance.SLK2 -= 3;
-				timeBg = (System.DateTime.UtcNow - MainCameraScript.Jan1st1970).TotalSeconds;
 				if(!isFull && !isRun){
 					mAni.SetBool("isRun",true);
 					isRun = true;
@@ -340,7 +331,6 @@ public class MaySXAoLenScript : MonoBehaviour {
 				temp.GetComponent<SubScript>().SubSPGiaSuc(4,2,0);
 				KhoScript.mKho.SPGiaSucs[4] -= 2;
 				MainCameraScript.Instance.SLK2 -= 2;
-				timeBg = (System.DateTime.UtcNow - MainCameraScript.Jan1st1970).TotalSeconds;
 				if(!isFull && !isRun){
 					mAni.SetBool("isRun",true);
 					isRun = true;
@@ -356,7 +346,6 @@ public class MaySXAoLenScript : MonoBehaviour {
 				temp.GetComponent<SubScript>().SubSPGiaSuc(4,1,0);
 				KhoScript.mKho.SPGiaSucs[4] -= 1;
 				MainCameraScript.Instance.SLK2 -= 1;
-				timeBg = (System.DateTime.UtcNow - MainCameraScript.Jan1st1970).TotalSeconds;
 				if(!isFull && !isRun){
 					mAni.SetBool("isRun",true);
 					isRun = true;

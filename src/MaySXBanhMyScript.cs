@@ -252,9 +252,6 @@ public int[] idWait = new int[3]{-1,-2,-2}; // -2 hang le, 1 ng thuong, 2 vip ca
 				t.GetComponent<SubScript>().SubThuHoach(0,3,0);
 				KhoScript.mKho.ThuHoachs[0] -=3;
 				MainCameraScript.Instance.SLK1-=3;
-				// Resets timeBg even though only a queued slot is filled here, so a batch already
-				// running restarts its timer.
-				timeBg = (DateTime.UtcNow - MainCameraScript.Jan1st1970).TotalSeconds;
 				// The animation starts only when the machine is neither full nor already running.
 				if (!isFull&&!isRun){
 					mAni.SetBool("isRun",true);
@@ -276,7 +273,6 @@ public int[] idWait = new int[3]{-1,-2,-2}; // -2 hang le, 1 ng thuong, 2 vip ca
 				MainCameraScript.Instance.SLK1-=2;
 				KhoScript.mKho.SPGiaSucs[1] -=1;
 				MainCameraScript.Instance.SLK2 -=1;
-				timeBg = (DateTime.UtcNow - MainCameraScript.Jan1st1970).TotalSeconds;
 				if (!isFull&&!isRun){
 					mAni.SetBool("isRun",true);
 					mAniO.SetBool("isRun",true);
@@ -299,7 +295,6 @@ public int[] idWait = new int[3]{-1,-2,-2}; // -2 hang le, 1 ng thuong, 2 vip ca
 				KhoScript.mKho.SPGiaSucs[0] -=2;
 				MainCameraScript.Instance.SLK2-=4;
 				KhoScript.mKho.Duongs[1] -=2;
-				timeBg = (DateTime.UtcNow - MainCameraScript.Jan1st1970).TotalSeconds;
 				if (!isFull&&!isRun){
 					mAni.SetBool("isRun",true);
 					mAniO.SetBool("isRun",true);
@@ -327,7 +322,6 @@ public int[] idWait = new int[3]{-1,-2,-2}; // -2 hang le, 1 ng thuong, 2 vip ca
 				t.GetComponent<SubScript>().SubThuHoach(0,3,0);
 				KhoScript.mKho.ThuHoachs[0] -=3;
 				MainCameraScript.Instance.SLK1-=3;
-				timeBg = (DateTime.UtcNow - MainCameraScript.Jan1st1970).TotalSeconds;
 				if (!isFull&&!isRun){
 					mAni.SetBool("isRun",true);
 					mAniO.SetBool("isRun",true);
@@ -348,7 +342,6 @@ public int[] idWait = new int[3]{-1,-2,-2}; // -2 hang le, 1 ng thuong, 2 vip ca
 				MainCameraScript.Instance.SLK1-=2;
 				KhoScript.mKho.SPGiaSucs[1] -=1;
 				MainCameraScript.Instance.SLK2 -=1;
-				timeBg = (DateTime.UtcNow - MainCameraScript.Jan1st1970).TotalSeconds;
 				if (!isFull&&!isRun){
 					mAni.SetBool("isRun",true);
 					mAniO.SetBool("isRun",true);
@@ -371,7 +364,6 @@ public int[] idWait = new int[3]{-1,-2,-2}; // -2 hang le, 1 ng thuong, 2 vip ca
 				KhoScript.mKho.SPGiaSucs[0] -=2;
 				KhoScript.mKho.Duongs[1] -=2;
 				MainCameraScript.Instance.SLK2-=4;
-				timeBg = (DateTime.UtcNow - MainCameraScript.Jan1st1970).TotalSeconds;
 				if (!isFull&&!isRun){
 					mAni.SetBool("isRun",true);
 					mAniO.SetBool("isRun",true);
@@ -399,7 +391,6 @@ public int[] idWait = new int[3]{-1,-2,-2}; // -2 hang le, 1 ng thuong, 2 vip ca
 			t.GetComponent<SubScript>().SubThuHoach(0,3,0);
 			KhoScript.mKho.ThuHoachs[0] -=3;
 				MainCameraScript.Instance.SLK1-=3;
-			timeBg = (DateTime.UtcNow - MainCameraScript.Jan1st1970).TotalSeconds;
 			if (!isFull&&!isRun){
 				mAni.SetBool("isRun",true);
 				mAniO.SetBool("isRun",true);
@@ -420,7 +411,6 @@ public int[] idWait = new int[3]{-1,-2,-2}; // -2 hang le, 1 ng thuong, 2 vip ca
 				MainCameraScript.Instance.SLK1-=2;
 				KhoScript.mKho.SPGiaSucs[1] -=1;
 				MainCameraScript.Instance.SLK2 -=1;
-				timeBg = (DateTime.UtcNow - MainCameraScript.Jan1st1970).TotalSeconds;
 				if (!isFull&&!isRun){
 					mAni.SetBool("isRun",true);
 					mAniO.SetBool("isRun",true);
@@ -443,7 +433,6 @@ public int[] idWait = new int[3]{-1,-2,-2}; // -2 hang le, 1 ng thuong, 2 vip ca
 				KhoScript.mKho.SPGiaSucs[0] -=2;
 				KhoScript.mKho.Duongs[1] -=2;
 				MainCameraScript.Instance.SLK2-=4;
-				timeBg = (DateTime.UtcNow - MainCameraScript.Jan1st1970).TotalSeconds;
 				if (!isFull&&!isRun){
 					mAni.SetBool("isRun",true);
 					mAniO.SetBool("isRun",true);

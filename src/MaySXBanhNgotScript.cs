@@ -248,7 +248,6 @@ public class MaySXBanhNgotScript : MonoBehaviour {
 				KhoScript.mKho.SPGiaSucs [0] -= 1;
 				MainCameraScript.Instance.SLK1 -= 3;
 				MainCameraScript.Instance.SLK2 -= 1;
-				timeBg = (System.DateTime.UtcNow - MainCameraScript.Jan1st1970).TotalSeconds;
 				if (!isFull && !isRun) {
 					mAni.SetBool ("isRun", true);
 					isRun = true;
@@ -268,7 +267,6 @@ public class MaySXBanhNgotScript : MonoBehaviour {
 				KhoScript.mKho.SPGiaSucs [0] -= 1;
 				MainCameraScript.Instance.SLK1 -= 5;
 				MainCameraScript.Instance.SLK2 -= 1;
-				timeBg = (System.DateTime.UtcNow - MainCameraScript.Jan1st1970).TotalSeconds;
 				if (!isFull && !isRun) {
 					mAni.SetBool ("isRun", true);
 					isRun = true;
@@ -288,7 +286,6 @@ public class MaySXBanhNgotScript : MonoBehaviour {
 				KhoScript.mKho.SPGiaSucs [0] -= 1;
 				MainCameraScript.Instance.SLK1 -= 2;
 				MainCameraScript.Instance.SLK2 -= 4;
-				timeBg = (System.DateTime.UtcNow - MainCameraScript.Jan1st1970).TotalSeconds;
 				if (!isFull && !isRun) {
 					mAni.SetBool ("isRun", true);
 					isRun = true;
@@ -312,7 +309,6 @@ public class MaySXBanhNgotScript : MonoBehaviour {
 				KhoScript.mKho.SPGiaSucs [0] -= 1;
 				MainCameraScript.Instance.SLK1 -= 3;
 				MainCameraScript.Instance.SLK2 -= 1;
-				timeBg = (System.DateTime.UtcNow - MainCameraScript.Jan1st1970).TotalSeconds;
 				if (!isFull && !isRun) {
 					mAni.SetBool ("isRun", true);
 					isRun = true;
@@ -332,7 +328,6 @@ public class MaySXBanhNgotScript : MonoBehaviour {
 				KhoScript.mKho.SPGiaSucs [0] -= 1;
 				MainCameraScript.Instance.SLK1 -= 5;
 				MainCameraScript.Instance.SLK2 -= 1;
-				timeBg = (System.DateTime.UtcNow - MainCameraScript.Jan1st1970).TotalSeconds;
 				if (!isFull && !isRun) {
 					mAni.SetBool ("isRun", true);
 					isRun = true;
@@ -352,7 +347,6 @@ public class MaySXBanhNgotScript : MonoBehaviour {
 				KhoScript.mKho.SPGiaSucs [0] -= 1;
 				MainCameraScript.Instance.SLK1 -= 2;
 				MainCameraScript.Instance.SLK2 -= 4;
-				timeBg = (System.DateTime.UtcNow - MainCameraScript.Jan1st1970).TotalSeconds;
 				if (!isFull && !isRun) {
 					mAni.SetBool ("isRun", true);
 					isRun = true;
@@ -376,7 +370,6 @@ public class MaySXBanhNgotScript : MonoBehaviour {
 				KhoScript.mKho.SPGiaSucs [0] -= 1;
 				MainCameraScript.Instance.SLK1 -= 3;
 				MainCameraScript.Instance.SLK2 -= 1;
-				timeBg = (System.DateTime.UtcNow - MainCameraScript.Jan1st1970).TotalSeconds;
 				if (!isFull && !isRun) {
 					mAni.SetBool ("isRun", true);
 					isRun = true;
@@ -396,7 +389,6 @@ public class MaySXBanhNgotScript : MonoBehaviour {
 				KhoScript.mKho.SPGiaSucs [0] -= 1;
 				MainCameraScript.Instance.SLK1 -= 5;
 				MainCameraScript.Instance.SLK2 -= 1;
-				timeBg = (System.DateTime.UtcNow - MainCameraScript.Jan1st1970).TotalSeconds;
 				if (!isFull && !isRun) {
 					mAni.SetBool ("isRun", true);
 					isRun = true;
@@ -416,7 +408,6 @@ public class MaySXBanhNgotScript : MonoBehaviour {
 				KhoScript.mKho.SPGiaSucs [0] -= 1;
 				MainCameraScript.Instance.SLK1 -= 2;
 				MainCameraScript.Instance.SLK2 -= 4;
-				timeBg = (System.DateTime.UtcNow - MainCameraScript.Jan1st1970).TotalSeconds;
 				if (!isFull && !isRun) {
 					mAni.SetBool ("isRun", true);
 					isRun = true;

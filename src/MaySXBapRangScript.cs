@@ -223,9 +223,6 @@ public class MaySXBapRangScript : MonoBehaviour
 				sub.GetComponent<SubScript>().SubThuHoach(1,2,0);
 				KhoScript.mKho.ThuHoachs[1]-=2;
 				MainCameraScript.Instance.SLK1-=2;
-				// This also resets timeBg for the job that is already running, which restarts its
-				// timer.
-				timeBg = (System.DateTime.UtcNow - MainCameraScript.Jan1st1970).TotalSeconds;
 				if(!isFull && !isRun)
 				{
 					mAni.SetBool ("isRun", true);
@@ -249,7 +246,6 @@ public class MaySXBapRangScript : MonoBehaviour
 				KhoScript.mKho.Bos[1]-=2;
 				MainCameraScript.Instance.SLK1-=3;
 				MainCameraScript.Instance.SLK2-=2;
-				timeBg = (System.DateTime.UtcNow - MainCameraScript.Jan1st1970).TotalSeconds;
 				if(!isFull && !isRun)
 				{
 					mAni.SetBool("isRun", true);
@@ -276,7 +272,6 @@ public class MaySXBapRangScript : MonoBehaviour
 				sub.GetComponent<SubScript>().SubThuHoach(1,2,0);
 				KhoScript.mKho.ThuHoachs[1]-=2;
 				MainCameraScript.Instance.SLK1-=2;
-				timeBg = (System.DateTime.UtcNow - MainCameraScript.Jan1st1970).TotalSeconds;
 				if(!isFull && !isRun)
 				{
 			
@@ -301,7 +296,6 @@ public class MaySXBapRangScript : MonoBehaviour
 				KhoScript.mKho.Bos[1]-=2;
 				MainCameraScript.Instance.SLK1-=3;
 				MainCameraScript.Instance.SLK2-=2;
-				timeBg = (System.DateTime.UtcNow - MainCameraScript.Jan1st1970).TotalSeconds;
 				if(!isFull && !isRun)
 				{
 				
@@ -329,7 +323,6 @@ public class MaySXBapRangScript : MonoBehaviour
 				sub.GetComponent<SubScript>().SubThuHoach(1,2,0);
 				KhoScript.mKho.ThuHoachs[1]-=2;
 				MainCameraScript.Instance.SLK1-=2;
-				timeBg = (System.DateTime.UtcNow - MainCameraScript.Jan1st1970).TotalSeconds;
 				if(!isFull && !isRun)
 				{
 					mAni.SetBool ("isRun", true);
@@ -353,7 +346,6 @@ public class MaySXBapRangScript : MonoBehaviour
 				KhoScript.mKho.Bos[1]-=2;
 				MainCameraScript.Instance.SLK1-=3;
 				MainCameraScript.Instance.SLK2-=2;
-				timeBg = (System.DateTime.UtcNow - MainCameraScript.Jan1st1970).TotalSeconds;
 				if(!isFull && !isRun)
 				{
 					

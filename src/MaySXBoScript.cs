@@ -251,8 +251,6 @@ public class MaySXBoScript : MonoBehaviour {
 				KhoScript.mKho.SPGiaSucs[1] -= 1;
 				MainCameraScript.Instance.SLK2 -= 1;
 				
-				// Any enqueue also resets timeBg, which restarts the running job's timer as well.
-				timeBg = (System.DateTime.UtcNow - MainCameraScript.Jan1st1970).TotalSeconds;
 				// isFull is never set in this class. isRun only gates the start animation.
 				if(!isFull && !isRun)
 				{
@@ -273,7 +271,6 @@ public class MaySXBoScript : MonoBehaviour {
 				obj.GetComponent<SubScript>().SubSPGiaSuc(1,2,0);
 				KhoScript.mKho.SPGiaSucs[1] -= 2;
 				MainCameraScript.Instance.SLK2 -= 2;
-				timeBg = (System.DateTime.UtcNow - MainCameraScript.Jan1st1970).TotalSeconds;
 				if(!isFull && !isRun)
 				{
 					mAni.SetBool("isRun",true);
@@ -294,7 +291,6 @@ public class MaySXBoScript : MonoBehaviour {
 				KhoScript.mKho.SPGiaSucs[1] -= 3;
 				MainCameraScript.Instance.SLK2 -= 3;
 				
-				timeBg = (System.DateTime.UtcNow - MainCameraScript.Jan1st1970).TotalSeconds;
 				if(!isFull && !isRun)
 				{
 					mAni.SetBool("isRun",true);
@@ -321,7 +317,6 @@ public class MaySXBoScript : MonoBehaviour {
 				obj.GetComponent<SubScript>().SubSPGiaSuc(1,1,0);
 				KhoScript.mKho.SPGiaSucs[1] -= 1;
 				MainCameraScript.Instance.SLK2 -= 1;
-				timeBg = (System.DateTime.UtcNow - MainCameraScript.Jan1st1970).TotalSeconds;
 				if(!isFull && !isRun)
 				{
 					mAni.SetBool("isRun",true);
@@ -342,7 +337,6 @@ public class MaySXBoScript : MonoBehaviour {
 				KhoScript.mKho.SPGiaSucs[1] -= 2;
 				MainCameraScript.Instance.SLK2 -= 2;
 				
-				timeBg = (System.DateTime.UtcNow - MainCameraScript.Jan1st1970).TotalSeconds;
 				if(!isFull && !isRun)
 				{
 					mAni.SetBool("isRun",true);
@@ -363,7 +357,6 @@ public class MaySXBoScript : MonoBehaviour {
 				KhoScript.mKho.SPGiaSucs[1] -= 3;
 				MainCameraScript.Instance.SLK2 -= 3;
 				
-				timeBg = (System.DateTime.UtcNow - MainCameraScript.Jan1st1970).TotalSeconds;
 				if(!isFull && !isRun)
 				{
 					mAni.SetBool("isRun",true);
@@ -390,7 +383,6 @@ public class MaySXBoScript : MonoBehaviour {
 				obj.GetComponent<SubScript>().SubSPGiaSuc(1,1,0);
 				KhoScript.mKho.SPGiaSucs[1] -= 1;
 				MainCameraScript.Instance.SLK2 -= 1;
-				timeBg = (System.DateTime.UtcNow - MainCameraScript.Jan1st1970).TotalSeconds;
 				if(!isFull && !isRun)
 				{
 					mAni.SetBool("isRun",true);
@@ -410,7 +402,6 @@ public class MaySXBoScript : MonoBehaviour {
 				obj.GetComponent<SubScript>().SubSPGiaSuc(1,2,0);
 				KhoScript.mKho.SPGiaSucs[1] -= 2;
 				MainCameraScript.Instance.SLK2 -= 2;
-				timeBg = (System.DateTime.UtcNow - MainCameraScript.Jan1st1970).TotalSeconds;
 				if(!isFull && !isRun)
 				{
 					mAni.SetBool("isRun",true);
@@ -430,7 +421,6 @@ public class MaySXBoScript : MonoBehaviour {
 				obj.GetComponent<SubScript>().SubSPGiaSuc(1,3,0);
 				KhoScript.mKho.SPGiaSucs[1] -= 3;
 				MainCameraScript.Instance.SLK2 -= 3;
-				timeBg = (System.DateTime.UtcNow - MainCameraScript.Jan1st1970).TotalSeconds;
 				if(!isFull && !isRun)
 				{
 					mAni.SetBool("isRun",true);

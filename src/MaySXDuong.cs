@@ -241,9 +241,6 @@ public class MaySXDuong : MonoBehaviour {
 				obj.GetComponent<SubScript> ().SubThuHoach (3, 3, 0);
 					KhoScript.mKho.ThuHoachs [3] -= 3;
                     MainCameraScript.Instance.SLK1 -= 3;
-				// Resets the running batch's start time even when only a wait slot is filled,
-				// which restarts the current batch's timer.
-				timeBg = (System.DateTime.UtcNow - MainCameraScript.Jan1st1970).TotalSeconds;
 				if (!isFull && !isRun) {
 					mAni.SetBool ("isRun", true);
 					isRun = true;
@@ -259,7 +256,6 @@ public class MaySXDuong : MonoBehaviour {
 				obj.GetComponent<SubScript> ().SubThuHoach (3, 3, 0);
 					KhoScript.mKho.ThuHoachs [3] -= 3;
                     MainCameraScript.Instance.SLK1 -= 3;
-				timeBg = (System.DateTime.UtcNow - MainCameraScript.Jan1st1970).TotalSeconds;
 				if (!isFull && !isRun) {
 					mAni.SetBool ("isRun", true);
 					isRun = true;
@@ -275,7 +271,6 @@ public class MaySXDuong : MonoBehaviour {
 				obj.GetComponent<SubScript> ().SubThuHoach (3, 4, 0);
 					KhoScript.mKho.ThuHoachs [3] -= 4;
                     MainCameraScript.Instance.SLK1 -= 4;
-				timeBg = (System.DateTime.UtcNow - MainCameraScript.Jan1st1970).TotalSeconds;
 				if (!isFull && !isRun) {
 					mAni.SetBool ("isRun", true);
 					isRun = true;
@@ -298,7 +293,6 @@ public class MaySXDuong : MonoBehaviour {
 				obj.GetComponent<SubScript> ().SubThuHoach (3, 3, 0);
 					KhoScript.mKho.ThuHoachs [3] -= 3;
                     MainCameraScript.Instance.SLK1 -= 3;
-				timeBg = (System.DateTime.UtcNow - MainCameraScript.Jan1st1970).TotalSeconds;
 				if (!isFull && !isRun) {
 					mAni.SetBool ("isRun", true);
 					isRun = true;
@@ -314,7 +308,6 @@ public class MaySXDuong : MonoBehaviour {
 				obj.GetComponent<SubScript> ().SubThuHoach (3, 3, 0);
 					KhoScript.mKho.ThuHoachs [3] -= 3;
                     MainCameraScript.Instance.SLK1 -= 3;
-				timeBg = (System.DateTime.UtcNow - MainCameraScript.Jan1st1970).TotalSeconds;
 				if (!isFull && !isRun) {
 					mAni.SetBool ("isRun", true);
 					isRun = true;
@@ -330,7 +323,6 @@ public class MaySXDuong : MonoBehaviour {
 				obj.GetComponent<SubScript> ().SubThuHoach (3, 4, 0);
 					KhoScript.mKho.ThuHoachs [3] -= 4;
                     MainCameraScript.Instance.SLK1 -= 4;
-				timeBg = (System.DateTime.UtcNow - MainCameraScript.Jan1st1970).TotalSeconds;
 				if (!isFull && !isRun) {
 					mAni.SetBool ("isRun", true);
 					isRun = true;
@@ -353,7 +345,6 @@ public class MaySXDuong : MonoBehaviour {
 				obj.GetComponent<SubScript> ().SubThuHoach (3, 3, 0);
 					KhoScript.mKho.ThuHoachs [3] -= 3;
                     MainCameraScript.Instance.SLK1 -= 3;
-				timeBg = (System.DateTime.UtcNow - MainCameraScript.Jan1st1970).TotalSeconds;
 				if (!isFull && !isRun) {
 					mAni.SetBool ("isRun", true);
 					isRun = true;
@@ -369,7 +360,6 @@ public class MaySXDuong : MonoBehaviour {
 				obj.GetComponent<SubScript> ().SubThuHoach (3, 3, 0);
 					KhoScript.mKho.ThuHoachs [3] -= 3;
                     MainCameraScript.Instance.SLK1 -= 3;
-				timeBg = (System.DateTime.UtcNow - MainCameraScript.Jan1st1970).TotalSeconds;
 				if (!isFull && !isRun) {
 					mAni.SetBool ("isRun", true);
 					isRun = true;
@@ -385,7 +375,6 @@ public class MaySXDuong : MonoBehaviour {
                 obj.GetComponent<SubScript> ().SubThuHoach (3, 4, 0);
 					KhoScript.mKho.ThuHoachs [3] -= 4;
                     MainCameraScript.Instance.SLK1 -= 4;
-				timeBg = (System.DateTime.UtcNow - MainCameraScript.Jan1st1970).TotalSeconds;
 				if (!isFull && !isRun) {
 					mAni.SetBool ("isRun", true);
 					isRun = true;

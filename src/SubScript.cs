@@ -163,8 +163,8 @@ public class SubScript : MonoBehaviour
 
 
 	/// <summary>
-	/// Hides the two extra slots; each Sub call starts with this, so the last call in a recipe
-	/// decides which extra slots stay visible.
+	/// Hides the two extra slots; the slot 0 and slot 1 calls start with this, so the slot 2 call,
+	/// the last of a three-cost recipe, keeps the slot 1 cost shown.
 	/// </summary>
 	void setVisible()
 	{
@@ -178,7 +178,7 @@ public class SubScript : MonoBehaviour
 	/// </summary>
 	public void SubThuHoach(int id,int sl,int pos)
 	{
-		setVisible ();
+		if (pos < 2) setVisible ();
 		if (pos == 0) {
 			item.GetComponent<SpriteRenderer>().sprite=ThuHoachScript.ListThuHoach.ThuHoachs[id].GetComponent<SpriteRenderer>().sprite;
 			text.GetComponent<TextMesh>().text="-"+sl;
@@ -218,7 +218,7 @@ public class SubScript : MonoBehaviour
 
 	public void SubSPGiaSuc(int id,int sl,int pos)
 	{
-		setVisible ();
+		if (pos < 2) setVisible ();
 		if (pos == 0) {
 			item.GetComponent<SpriteRenderer>().sprite=ThuHoachScript.ListThuHoach.SPGiaSucs[id].GetComponent<SpriteRenderer>().sprite;
 			text.GetComponent<TextMesh>().text="-"+sl;

@@ -118,6 +118,46 @@ public class RuleTests : Play
 		NoFaults();
 	}
 
+	// Recipes queued behind a running batch (wait slots 1-3: Check1, Check2, Check3) leave its start time.
+	[Theory]
+	[InlineData("Bakery", "ListBanhMy", "0:0:0", "Bread")]
+	[InlineData("Dairy", "ListMayBo", "0:0:0", "Cream")]
+	[InlineData("SugarMill", "ListMayDuong", "0:0:0", "Sugar")]
+	[InlineData("CakeOven", "ListBanhNgot", "0:0:0", "Cake")]
+	[InlineData("PopcornCart", "ListMayBapRang", "0:0", "Popcorn")]
+	[InlineData("Loom", "ListMayAoLen", "0:0:0", "Sweater")]
+	public void Queuing_behind_a_running_batch_keeps_its_start_time(string machine, string key, string done, string recipe)
+	{
+		double started = Now - 100;
+		SavedGame(() =>
+		{
+			PlayerPrefs.SetString(key, "0#-1:-1:-1#" + started + "#" + done + "#2:0:0");
+			PlayerPrefs.SetString("ThuHoachs", "9,9,9,9,9,9,9,9,9");
+			PlayerPrefs.SetString("SPGiaSucs", "9,9,9,9,9,9");
+			PlayerPrefs.SetInt("NUMK1", 2);
+			PlayerPrefs.SetInt("NUMK2", 2);
+			PlayerPrefs.SetInt("SLK1", 81);
+			PlayerPrefs.SetInt("SLK2", 54);
+		});
+		string drag = "drag " + recipe + " " + machine;
+		Do("tap " + machine, drag, drag, drag);
+		Assert.Equal(new[] { 0, 0, 0 }, (int[])Machine(machine, "idWait"));
+		Assert.Equal(started, (double)Machine(machine, "timeBg"));
+		NoFaults();
+	}
+
+	// A recipe of three goods shows its three costs.
+	[Fact]
+	public void A_three_good_recipe_shows_all_three_costs()
+	{
+		SavedGame(() => { PlayerPrefs.SetString("ListBanhNgot", "-1#-1:-2:-2#0#0:0:0#2:0:0"); PlayerPrefs.SetString("ThuHoachs", "2,0,0,0,0,0,0,1,0");
+			PlayerPrefs.SetString("SPGiaSucs", "1,0,0,0,0,0"); });
+		Do("tap CakeOven", "drag Cake CakeOven");
+		Assert.Equal(0, Machine("CakeOven", "idRun"));
+		Assert.NotNull(Game.Find("Line2"));
+		Assert.NotNull(Game.Find("Line3"));
+	}
+
 	// ---- Orders: rolled for the level (ImageItemShopScript.DonHang), shipped only from stock
 
 	[Theory]
