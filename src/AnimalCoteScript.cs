@@ -136,15 +136,14 @@ public class AnimalCoteScript : MonoBehaviour
     
     public void setDefault()
     {
-        // Slots 4 and 5 switch layer only when NumAni is 5; with a limit of 4 they keep their
-        // layer.
+        // Slot 5 switches layer only when NumAni is 5; with a limit of 4 it keeps its layer.
         bg.transform.renderer.sortingLayerName="Default";
         item1.transform.renderer.sortingLayerName="Default";
         item2.transform.renderer.sortingLayerName="Default";
         item3.transform.renderer.sortingLayerName="Default";
+        item4.transform.renderer.sortingLayerName="Default";
         if(NumAni==5)
         {
-            item4.transform.renderer.sortingLayerName="Default";
             item5.transform.renderer.sortingLayerName="Default";
         }
     }
@@ -155,9 +154,9 @@ public class AnimalCoteScript : MonoBehaviour
         item1.transform.renderer.sortingLayerName=bgLayer;
         item2.transform.renderer.sortingLayerName=bgLayer;
         item3.transform.renderer.sortingLayerName=bgLayer;
+        item4.transform.renderer.sortingLayerName=bgLayer;
         if(NumAni==5)
         {
-            item4.transform.renderer.sortingLayerName=bgLayer;
             item5.transform.renderer.sortingLayerName=bgLayer;
         }
     }

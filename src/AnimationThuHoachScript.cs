@@ -96,7 +96,7 @@ public class AnimationThuHoachScript : MonoBehaviour
 		this._dHienThiDongThongBao++;
 		// Each call keeps the notice up for 3 seconds after the latest overlapping call.
 		yield return new WaitForSeconds(3f);
-		this._dHienThiDongThongBao--;
+		if (this._dHienThiDongThongBao > 0) this._dHienThiDongThongBao--;
 		if (this._dHienThiDongThongBao == 0)
 		{
 			this.kho1.SetActive(false);
@@ -110,13 +110,12 @@ public class AnimationThuHoachScript : MonoBehaviour
 		{
 			this.kho2.SetActive(true);
 			this.kho1.SetActive(false);
-			// Resetting the K1 counter means any K1 coroutine still waiting drives it to -1, so
-			// kho1 then stays on through later K1 calls.
+			// Resetting the K1 counter: a K1 coroutine still waiting then leaves it at 0.
 			this._dHienThiDongThongBao = 0;
 		}
 		this._dHienThiDongThongBao1++;
 		yield return new WaitForSeconds(3f);
-		this._dHienThiDongThongBao1--;
+		if (this._dHienThiDongThongBao1 > 0) this._dHienThiDongThongBao1--;
 		if (this._dHienThiDongThongBao1 == 0)
 		{
 			this.kho2.SetActive(false);

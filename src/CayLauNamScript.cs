@@ -26,13 +26,13 @@ public class CayLauNamScript : MonoBehaviour
 	}
 	void Update () 
 	{
-		// The death check runs before the ripening check; the ripening code below then sets the
-		// sprite again, so listSprite[3] stays shown only while the tree is harvestable.
+		// A dead tree keeps listSprite[3] and ripens no more.
 		if(!isDie && num >=numTH)
 		{
 			isDie = true;
 			transform.GetComponent<SpriteRenderer>().sprite = listSprite[3];
 		}
+		if(isDie) return;
 		if(!isHarv)
 		{
 			// Seconds since planting, measured on the same Unix epoch base that TimePlant is

@@ -151,7 +151,6 @@ public class DonHangScript : MonoBehaviour {
 	/// </summary>
 	public void setList(){
 		BoardOrderScript.mBoard.ID = ID;
-		this.transform.localScale = new UnityEngine.Vector3(1.2f,1.2f,1);
 		ListItemOrderScript.mList.setValue(value1,value2,value3,value4,value5,value6);
 		if(ObjTrc == null){
 			ObjTrc = this.gameObject;
@@ -159,6 +158,7 @@ public class DonHangScript : MonoBehaviour {
 			ObjTrc.transform.localScale = new UnityEngine.Vector3(1,1,1);
 			ObjTrc = this.gameObject;
 		}
+		this.transform.localScale = new UnityEngine.Vector3(1.2f,1.2f,1);
 	}
 
 	/// <summary>
@@ -341,12 +341,13 @@ public class DonHangScript : MonoBehaviour {
 		CheckValue();
 	}
 	/// <summary>
-	/// Removes a slot that repeats the item of the slot before it by shifting later slots up. Only
-	/// neighbouring slots are compared.
+	/// Removes a slot that repeats the item of the slot before it by shifting later slots up, and
+	/// takes its coins back off. Only neighbouring slots are compared.
 	/// </summary>
 	void CheckValue(){
 		if(value2[0] != -1){
 			if(value1[0] == value2[0] && value1[1] == value2[1]){
+				coin -= ThuHoachScript.ListThuHoach.getCoin(value2[0],value2[1],value2[2]);
 				value2 = value3;
 				value3 = value4;
 				value4 = value5;
@@ -359,6 +360,7 @@ public class DonHangScript : MonoBehaviour {
 	void CheckValue3(){
 		if(value2[0] != -1 && value3[0] != -1){
 			if(value3[0] == value2[0] && value3[1] == value2[1]){
+				coin -= ThuHoachScript.ListThuHoach.getCoin(value3[0],value3[1],value3[2]);
 				value3 = value4;
 				value4 = value5;
 				value5 = value6;
@@ -370,6 +372,7 @@ public class DonHangScript : MonoBehaviour {
 	void CheckValue4(){
 		if(value4[0] != -1 && value3[0] != -1){
 			if(value3[0] == value4[0] && value3[1] == value4[1]){
+				coin -= ThuHoachScript.ListThuHoach.getCoin(value4[0],value4[1],value4[2]);
 				value4 = value5;
 				value5 = value6;
 				value6 = new int[]{-1,-1,-1};
@@ -380,6 +383,7 @@ public class DonHangScript : MonoBehaviour {
 	void CheckValue5(){
 		if(value4[0] != -1 && value5[0] != -1){
 			if(value5[0] == value4[0] && value5[1] == value4[1]){
+				coin -= ThuHoachScript.ListThuHoach.getCoin(value5[0],value5[1],value5[2]);
 				value5 = value6;
 				value6 = new int[]{-1,-1,-1};
 			}else{
@@ -390,6 +394,7 @@ public class DonHangScript : MonoBehaviour {
 	void CheckValue6(){
 		if(value6[0] != -1 && value5[0] != -1){
 			if(value5[0] == value6[0] && value5[1] == value6[1]){
+				coin -= ThuHoachScript.ListThuHoach.getCoin(value6[0],value6[1],value6[2]);
 				value6 = new int[]{-1,-1,-1};
 			}
 		}

@@ -55,11 +55,11 @@ public class MoreGameLoad : MonoBehaviour
 		}
 		WWW www = new WWW(url);
 		yield return www;
-		// On a failed request the app is asked to quit; parsing below still runs in the same
-		// frame.
+		// On a failed request the app is asked to quit and nothing is parsed.
 		if (www.error != null)
 		{
 			Application.Quit();
+			yield break;
 		}
 		XmlDocument xml = new XmlDocument();
 		xml.XmlResolver = null;

@@ -55,7 +55,7 @@ public class VatPhamScript : MonoBehaviour {
 			strCol = "kovacham";
 		} else if(strTag == "maydet" && col.transform.tag == "maydet") {
 			strCol = "kovacham";
-		} else if(strTag == "thucan" && col.transform.tag == "maytronTA" && !canPlant) {
+		} else if(strTag == "thucan" && col.transform.tag == "maytronTA") {
 			strCol = "kovacham";
 		} else if(strTag == "banhmi" && col.transform.tag == "lobanhmi") {
 			strCol = "kovacham";

@@ -16,6 +16,7 @@ public class ViewImage : MonoBehaviour
 		yield return www;
 		this.render.sprite = Sprite.Create(www.texture, new Rect(0f, 0f, (float)www.texture.width, (float)www.texture.height), new Vector2(0.5f, 0.5f));
 		base.transform.localScale = new Vector3(0.1f, 0.1f, 0.1f);
+		www.Dispose();
 		yield break;
 	}
 }

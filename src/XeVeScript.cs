@@ -81,8 +81,8 @@ public class XeVeScript : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Pays out only once the truck has arrived; any tap clears the amounts, and a tap before
-	/// arrival drops them.
+	/// Pays out only once the truck has arrived, and then clears the amounts; a tap before arrival
+	/// keeps them for the arrival.
 	/// </summary>
 	void OnMouseDown()
 	{
@@ -95,8 +95,8 @@ public class XeVeScript : MonoBehaviour {
 
 			barScript.mBar.updateValue();
 			setBg();
+			Star=0;
+			Coin=0;
 		}
-		Star=0;
-		Coin=0;
 	}
 }

@@ -171,13 +171,16 @@ public class JobTests1 : Play
 		Assert.Contains("Notice: You don't have enough resource!", Do("tap BtnShip"));
 		Assert.NotNull(Game.Find("Truck"));
 
-		string screen = Do("tap NoticeBoard", "tap Order2");
+		Do("tap NoticeBoard");
+		Assert.Equal(1.2f, Game.Find("Order1").transform.localScale.x);	// opened again, the first order is still picked
+		string screen = Do("tap Order2");
 		Match order = Regex.Match(screen, @"Order2 50 coins (\d+) stars ready");
 		Assert.True(order.Success, screen);
 		Assert.Contains("Wheat 2", screen);
 		Assert.Contains("Truck: away", Do("tap BtnShip"));
 		Assert.Equal(1, Kho.ThuHoachs[0]);
-		Assert.Contains("Truck: back, tap TruckBack", Do("wait 3.2", "wait 3.2"));
+		// A tap on the truck before it is back keeps its payout for when it is.
+		Assert.Contains("Truck: back, tap TruckBack", Do("wait 3.2", "tap TruckBack", "wait 3.2"));
 		screen = Do("tap TruckBack");
 		Assert.Contains("Stars " + order.Groups[1].Value + "/250 | Coins 20050", screen);
 		Assert.DoesNotContain("Truck:", screen);
@@ -222,7 +225,9 @@ public class JobTests1 : Play
 		Assert.Equal(0, Kho.CayLauNams[1]);
 
 		Game.Find("AppleTree").GetComponent<CayLauNamScript>().TimePlant -= 5;
-		Assert.Contains("BoardTH: Saw 1", Do("wait 0.1", "tap AppleTree"));
+		Do("wait 0.1");
+		Assert.Contains("AppleTree (AppleTree dead)", Game.List());
+		Assert.Contains("BoardTH: Saw 1", Do("tap AppleTree"));
 		Assert.Equal(3, Kho.CayLauNams[0]);
 		Assert.Contains("Stars 23/250", Do("tap Saw"));
 		Assert.Null(Game.Find("AppleTree"));

@@ -158,6 +158,21 @@ public class RuleTests : Play
 		Assert.NotNull(Game.Find("Line3"));
 	}
 
+	// A feed dragged across the mill and let go beyond it goes back to the board, not into the mill.
+	[Fact]
+	public void A_feed_dragged_across_the_mill_and_let_go_beyond_it_is_not_made()
+	{
+		SavedGame(() => { PlayerPrefs.SetString("ListMayTronTA", "-1#-1:-2:-2#0#0:0:0:0:0:0#2:0:0"); PlayerPrefs.SetString("ThuHoachs", "2,1,0,0,0,0,0,0,0"); PlayerPrefs.SetInt("SLK1", 3); });
+		Assert.Contains("idle, free slot", Do("tap FeedMill"));
+		Vector3 feed = Game.Find("ChickenFeed").transform.position, mill = Game.Find("FeedMill").transform.position;
+		Vector3 beyond = mill + (mill - feed);
+		Do(FormattableString.Invariant($"drag ChickenFeed {beyond.x},{beyond.y}"));
+		Assert.Equal(-1, Machine("FeedMill", "idRun"));
+		Assert.Equal(new[] { 2, 1 }, Kho.ThuHoachs[..2]);
+		Assert.Contains("making ChickenFeed", Do("drag ChickenFeed FeedMill"));
+		NoFaults();
+	}
+
 	// ---- Orders: rolled for the level (ImageItemShopScript.DonHang), shipped only from stock
 
 	[Theory]
@@ -181,6 +196,8 @@ public class RuleTests : Play
 			Assert.True(e == null, "roll " + k + " threw " + e);
 			int[][] slots = { d.value1, d.value2, d.value3, d.value4, d.value5, d.value6 };
 			int n = 0;
+			// Its coins are those of the items it kept: a repeated item that was dropped is not paid for.
+			Assert.Equal(slots.Where(v => v[0] != -1).Sum(v => ThuHoachScript.ListThuHoach.getCoin(v[0], v[1], v[2])), d.coin);
 			foreach (int[] v in slots.Where(v => v[0] != -1))
 			{
 				n++;

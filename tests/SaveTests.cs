@@ -4,11 +4,12 @@ using Xunit;
 
 public class SaveTests : Play
 {
-	// The truck's payout is saved with the rest, whichever way the player leaves while the truck is
-	// away: the next start has it back, and once paid it is not paid again after leaving with BtnBack.
+	// The truck's payout is saved with the rest, whichever way the player leaves (or the game is closed)
+	// while the truck is away: the next start has it back, and once paid it is not paid again after leaving with BtnBack.
 	[Theory]
 	[InlineData("key escape")]
 	[InlineData("tap BtnBack")]
+	[InlineData("quit")]
 	public void The_truck_payout_is_kept_over_leaving_and_paid_once(string leave)
 	{
 		SavedGame(() => { PlayerPrefs.SetInt("LEVEL", 5); PlayerPrefs.SetString("ThuHoachs", "3,0,0,0,0,0,0,0,0"); PlayerPrefs.SetInt("SLK1", 3);

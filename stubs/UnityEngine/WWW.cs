@@ -6,7 +6,7 @@ using System.Threading.Tasks;
 
 namespace UnityEngine
 {
-	public class WWW
+	public class WWW : IDisposable
 	{
 		static readonly HttpClient s_Client = new HttpClient();
 
@@ -37,6 +37,9 @@ namespace UnityEngine
 			}
 			catch (Exception e) { m_Error = e.InnerException != null ? e.InnerException.Message : e.Message; }
 		}
+
+		/// <summary>Lets go of the downloaded data.</summary>
+		public void Dispose() { m_Bytes = new byte[0]; }
 
 		public bool isDone { get { return m_Task.IsCompleted; } }
 		// Reading the results before the request is done waits for it.
