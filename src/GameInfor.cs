@@ -32,6 +32,7 @@ public class GameInfor : MonoBehaviour
 		yield return www;
 		// The sprite takes the full downloaded texture, pivoted at its centre.
 		this.Render.sprite = Sprite.Create(www.texture, new Rect(0f, 0f, (float)www.texture.width, (float)www.texture.height), new Vector2(0.5f, 0.5f));
+		www.Dispose();
 		if (Application.platform == RuntimePlatform.Android)
 		{
 			base.gameObject.transform.localScale = new Vector3(1.4f, 1.6f);

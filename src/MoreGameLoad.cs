@@ -65,6 +65,7 @@ public class MoreGameLoad : MonoBehaviour
 		xml.XmlResolver = null;
 		// Each game node is read by position: child 0 name, child 1 image URL, child 2 store link.
 		xml.LoadXml(www.text);
+		www.Dispose();
 		// Games are the children of the document's last node.
 		XmlNodeList games = xml.LastChild.ChildNodes;
 		if (games.Count <= 0)
