@@ -304,7 +304,7 @@ public class DonHangScript : MonoBehaviour {
 	}
 	/// <summary>
 	/// Categories below 3 take an index up to DonHang[t]; higher ones take 0-2, except 8, which
-	/// takes 0-1. The amount is 1-9, and each slot adds to coin.
+	/// takes 0-1. The amount is 1-9.
 	/// </summary>
 	public int[] RandomValue1(int t){
 		int[] v = new int[]{-1,-1,-1};
@@ -324,13 +324,11 @@ public class DonHangScript : MonoBehaviour {
 				}
 				v[2] = UnityEngine.Random.Range(1,10);
 			}
-			coin +=ThuHoachScript.ListThuHoach.getCoin(v[0],v[1],v[2]);
 		}
 		return v;
 
 	}
 	public void setValue(int sl){
-		coin = 0;
 		RandomType(sl);
 		value1 = RandomValue1(type[0]);
 		value2 = RandomValue1(type[1]);
@@ -339,15 +337,19 @@ public class DonHangScript : MonoBehaviour {
 		value5 = RandomValue1(type[4]);
 		value6 = RandomValue1(type[5]);
 		CheckValue();
+		// The order is worth the items it kept, repeats removed.
+		coin = 0;
+		foreach(int[] v in new int[][]{value1,value2,value3,value4,value5,value6}){
+			if(v[0] != -1) coin += ThuHoachScript.ListThuHoach.getCoin(v[0],v[1],v[2]);
+		}
 	}
 	/// <summary>
-	/// Removes a slot that repeats the item of the slot before it by shifting later slots up, and
-	/// takes its coins back off. Only neighbouring slots are compared.
+	/// Removes a slot that repeats the item of the slot before it by shifting later slots up. Only
+	/// neighbouring slots are compared.
 	/// </summary>
 	void CheckValue(){
 		if(value2[0] != -1){
 			if(value1[0] == value2[0] && value1[1] == value2[1]){
-				coin -= ThuHoachScript.ListThuHoach.getCoin(value2[0],value2[1],value2[2]);
 				value2 = value3;
 				value3 = value4;
 				value4 = value5;
@@ -360,7 +362,6 @@ public class DonHangScript : MonoBehaviour {
 	void CheckValue3(){
 		if(value2[0] != -1 && value3[0] != -1){
 			if(value3[0] == value2[0] && value3[1] == value2[1]){
-				coin -= ThuHoachScript.ListThuHoach.getCoin(value3[0],value3[1],value3[2]);
 				value3 = value4;
 				value4 = value5;
 				value5 = value6;
@@ -372,7 +373,6 @@ public class DonHangScript : MonoBehaviour {
 	void CheckValue4(){
 		if(value4[0] != -1 && value3[0] != -1){
 			if(value3[0] == value4[0] && value3[1] == value4[1]){
-				coin -= ThuHoachScript.ListThuHoach.getCoin(value4[0],value4[1],value4[2]);
 				value4 = value5;
 				value5 = value6;
 				value6 = new int[]{-1,-1,-1};
@@ -383,7 +383,6 @@ public class DonHangScript : MonoBehaviour {
 	void CheckValue5(){
 		if(value4[0] != -1 && value5[0] != -1){
 			if(value5[0] == value4[0] && value5[1] == value4[1]){
-				coin -= ThuHoachScript.ListThuHoach.getCoin(value5[0],value5[1],value5[2]);
 				value5 = value6;
 				value6 = new int[]{-1,-1,-1};
 			}else{
@@ -394,7 +393,6 @@ public class DonHangScript : MonoBehaviour {
 	void CheckValue6(){
 		if(value6[0] != -1 && value5[0] != -1){
 			if(value5[0] == value6[0] && value5[1] == value6[1]){
-				coin -= ThuHoachScript.ListThuHoach.getCoin(value6[0],value6[1],value6[2]);
 				value6 = new int[]{-1,-1,-1};
 			}
 		}

@@ -48,13 +48,6 @@ public class XeVeScript : MonoBehaviour {
 
 		PlayerPrefs.SetString("XeVe",save);
 	}
-	// Update is called once per frame
-	void Update () {
-		if(Input.GetKeyDown(KeyCode.Escape))
-		{
-			SaveData();
-		}
-	}
 	public void setIn()
 	{
 		isVe=false;
