@@ -88,10 +88,13 @@ public class DonHangScript : MonoBehaviour {
 		}
 	}
 	/// <summary>
-	/// Saves nothing when the first slot is empty, so an order without items is never written.
+	/// Saves nothing when the first slot is empty, so an order without items is never written. A
+	/// shipped order is saved as empty, so the next start rolls a new one as the next display would.
 	/// </summary>
 	public void SaveData(){
-		if(value1[0] != -1){
+		if(isChuyen){
+			PlayerPrefs.SetString(key,string.Empty);
+		}else if(value1[0] != -1){
 			string vs = string.Empty;
 			vs+= coin+"#"+star+"#";
 			for(int i =0; i < 3; i++){

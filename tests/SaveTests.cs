@@ -16,6 +16,7 @@ public class SaveTests : Play
 			PlayerPrefs.SetString("DH0", "30#0#0:0:2#-1:-1:-1#-1:-1:-1#-1:-1:-1#-1:-1:-1#-1:-1:-1"); });
 		Assert.Contains("Truck: away", Do("tap Truck", "tap Order1", "tap BtnShip"));
 		Do(leave);
+		Assert.Equal("", PlayerPrefs.GetString("DH0"));	// the shipped order is not kept: the next display rolls a new one
 		Restart();
 		Assert.Contains("Truck: back, tap TruckBack", Game.Screen());
 		Assert.Contains("Coins 20030", Do("tap TruckBack"));
