@@ -118,10 +118,10 @@ public class MaySXAoLenScript : MonoBehaviour {
 		thuhoach [idRun]++;
 		setThuHoach ();
 		if (idWait [0] >= 0) {
+			// The next order's timer starts at the old finish time (or now, when finished early), so
+			// time spent offline is carried over to the next order.
+			timeBg = System.Math.Min (timeBg + timesx [idRun], (System.DateTime.UtcNow - MainCameraScript.Jan1st1970).TotalSeconds);
 			idRun = idWait [0];
-			// The next order's timer starts now, not at the old finish time, so time the machine
-			// sat finished while offline is not carried over to the next order.
-			timeBg = (System.DateTime.UtcNow - MainCameraScript.Jan1st1970).TotalSeconds;
 			if (idWait [1] >= 0) {
 				idWait [0] = idWait [1];
 				if (idWait [2] >= 0) {
@@ -139,7 +139,7 @@ public class MaySXAoLenScript : MonoBehaviour {
 			isRun = false;
 			mAni.SetBool("isRun",false);
 		}
-		if(BoardSXScript.mBoardSXScript.type == 7) {
+		if(BoardSXScript.mBoardSXScript.type == 7 && BoardSXScript.mBoardSXScript.objMayMoc == gameObject) {
 			BoardSXScript.mBoardSXScript.SXQueue(idRun,idWait,6);
 		}
 	}
@@ -433,8 +433,7 @@ public class MaySXAoLenScript : MonoBehaviour {
 			for(int i = 0 ; i < thuhoach.Length ; i ++){
 				if(thuhoach[i] > 0) {
 					if(thuhoach[i] + MainCameraScript.Instance.SLK2 <= MainCameraScript.Instance.NUMK2 * 50){
-						// The display amount is thuhoach[i] * 3, but storage receives thuhoach[i].
-						AnimationThuHoachScript.mAniTH.setTH(transform.position,ThuHoachScript.ListThuHoach.AoLens[i].GetComponent<SpriteRenderer>().sprite,thuhoach[i] * 3,1);
+						AnimationThuHoachScript.mAniTH.setTH(transform.position,ThuHoachScript.ListThuHoach.AoLens[i].GetComponent<SpriteRenderer>().sprite,thuhoach[i],1);
 						KhoScript.mKho.AoLens[i] += thuhoach[i];
 						MainCameraScript.Instance.SLK2 += thuhoach[i];
 						KhoScript.mKho.CheckK2();

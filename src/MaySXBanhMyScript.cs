@@ -143,11 +143,10 @@ public int[] idWait = new int[3]{-1,-2,-2}; // -2 hang le, 1 ng thuong, 2 vip ca
 		thuhoach[idRun]++;
 		setThuHoach();
 		if (idWait[0]>=0){
+			// The next batch's clock starts when this one was due (or now, when it is finished early),
+			// so time spent away counts for every queued batch.
+			timeBg = Math.Min(timeBg + timesx[idRun], (DateTime.UtcNow - MainCameraScript.Jan1st1970).TotalSeconds);
 			idRun = idWait[0];
-			// The next batch's clock starts at the moment of shifting, not at the previous batch's
-			// end, so time spent away while several batches were due is only credited to one batch
-			// per Update.
-			timeBg = (DateTime.UtcNow - MainCameraScript.Jan1st1970).TotalSeconds;
 			if (idWait[1]>=0){
 				idWait[0] = idWait[1];
 				if (idWait[2]>=0){
@@ -169,8 +168,8 @@ public int[] idWait = new int[3]{-1,-2,-2}; // -2 hang le, 1 ng thuong, 2 vip ca
 			mAni.SetBool("isRun",false);
 			mAniO.SetBool("isRun",false);
 		}
-		// The production board is refreshed only while it is showing this machine type.
-		if (BoardSXScript.mBoardSXScript.type == 2){
+		// The production board is refreshed only while it is showing this machine.
+		if (BoardSXScript.mBoardSXScript.type == 2 && BoardSXScript.mBoardSXScript.objMayMoc == gameObject){
 			BoardSXScript.mBoardSXScript.SXQueue(idRun,idWait,1);
 		}
 	}
@@ -543,9 +542,7 @@ public int[] idWait = new int[3]{-1,-2,-2}; // -2 hang le, 1 ng thuong, 2 vip ca
 						// e.g. NUMK2=2 allows a total of 100. Otherwise it stays in the machine
 						// and a message is shown.
 						if (thuhoach[i]+MainCameraScript.Instance.SLK2<=MainCameraScript.Instance.NUMK2*50){
-								// Animation amount is three per finished batch, e.g. 2 batches
-								// show 6.
-								AnimationThuHoachScript.mAniTH.setTH(this.transform.position,ThuHoachScript.ListThuHoach.BanhMis[i].GetComponent<SpriteRenderer>().sprite,thuhoach[i]*3,1);
+								AnimationThuHoachScript.mAniTH.setTH(this.transform.position,ThuHoachScript.ListThuHoach.BanhMis[i].GetComponent<SpriteRenderer>().sprite,thuhoach[i],1);
 								KhoScript.mKho.BanhMis[i]+=thuhoach[i];
 								MainCameraScript.Instance.SLK2+=thuhoach[i];
 								KhoScript.mKho.CheckK2();

@@ -145,14 +145,14 @@ public class MaySXBanhNgotScript : MonoBehaviour {
 	/// <summary>
 	/// Finishes the running job. It adds one finished item for that recipe, then moves the queue
 	/// forward by one slot. Locked slots (-2) stay locked because only slots holding a recipe move
-	/// down. The next job's timer starts now, not when the previous one ended.
+	/// down. The next job's timer starts when the previous one ended, or now when it ends early.
 	/// </summary>
 	public void check() {
 		thuhoach [idRun]++;
 		setThuHoach ();
 		if (idWait [0] >= 0) {
+			timeBg = System.Math.Min (timeBg + timesx [idRun], (System.DateTime.UtcNow - MainCameraScript.Jan1st1970).TotalSeconds);
 			idRun = idWait [0];
-			timeBg = (System.DateTime.UtcNow - MainCameraScript.Jan1st1970).TotalSeconds;
 			if (idWait [1] >= 0) {
 				idWait [0] = idWait [1];
 				if (idWait [2] >= 0) {
@@ -171,8 +171,8 @@ public class MaySXBanhNgotScript : MonoBehaviour {
 			isRun = false;
 			mAni.SetBool ("isRun", false);
 		}
-		// The board is refreshed only while it shows this machine type, type 5.
-		if (BoardSXScript.mBoardSXScript.type == 5) {
+		// The board is refreshed only while it shows this machine (type 5).
+		if (BoardSXScript.mBoardSXScript.type == 5 && BoardSXScript.mBoardSXScript.objMayMoc == gameObject) {
 			BoardSXScript.mBoardSXScript.SXQueue (idRun, idWait, 4);
 		}
 	}
@@ -513,8 +513,7 @@ public class MaySXBanhNgotScript : MonoBehaviour {
 				
 				if (thuhoach [i] > 0) {
 					if (thuhoach [i] + MainCameraScript.Instance.SLK2 <= MainCameraScript.Instance.NUMK2 * 50) {
-						// The amount shown in the animation is three times the collected count.
-						AnimationThuHoachScript.mAniTH.setTH (transform.position, ThuHoachScript.ListThuHoach.BanhNgots [i].GetComponent<SpriteRenderer> ().sprite, thuhoach [i] * 3, 1);
+						AnimationThuHoachScript.mAniTH.setTH (transform.position, ThuHoachScript.ListThuHoach.BanhNgots [i].GetComponent<SpriteRenderer> ().sprite, thuhoach [i], 1);
 						KhoScript.mKho.BanhNgots [i] += thuhoach [i];
 						MainCameraScript.Instance.SLK2 += thuhoach [i];
 						KhoScript.mKho.CheckK2 ();

@@ -119,8 +119,8 @@ public class MaySXBapRangScript : MonoBehaviour
 	void Update () 
 	{
 		// The elapsed time is measured against the saved start time, so progress continues while
-		// the game is closed. After a long absence, only one job finishes per frame, and the next
-		// job's timer restarts from now.
+		// the game is closed. After a long absence, one job finishes per frame, and the next job's
+		// timer starts when the previous one was due.
 		if(idRun>=0)
 		{
 			double sx =(System.DateTime.UtcNow - MainCameraScript.Jan1st1970).TotalSeconds;
@@ -159,10 +159,10 @@ public class MaySXBapRangScript : MonoBehaviour
 		setThuHoach ();
 		if(idWait[0]>=0)
 		{
+			// The next job's timer starts when the previous job was due, or now when it is finished
+			// early.
+			timeBg = Math.Min(timeBg + timesx[idRun], (System.DateTime.UtcNow - MainCameraScript.Jan1st1970).TotalSeconds);
 			idRun = idWait[0];
-			// The next job's timer starts when the previous job is collected, not when it was
-			// queued.
-			timeBg =(System.DateTime.UtcNow - MainCameraScript.Jan1st1970).TotalSeconds;
 			if(idWait[1]>=0)
 			{
 				idWait[0]=idWait[1];
@@ -191,7 +191,7 @@ public class MaySXBapRangScript : MonoBehaviour
 		}
 
 		// Refreshes the queue display only while this machine's board (type 6) is the one showing.
-		if(BoardSXScript.mBoardSXScript.type==6)
+		if(BoardSXScript.mBoardSXScript.type==6 && BoardSXScript.mBoardSXScript.objMayMoc == gameObject)
 		{
 			BoardSXScript.mBoardSXScript.SXQueue(idRun, idWait, 5);
 		}
@@ -491,9 +491,7 @@ public class MaySXBapRangScript : MonoBehaviour
 					// machine, and other products can still be collected.
 					if(thuhoach[i]+ MainCameraScript.Instance.SLK2<= MainCameraScript.Instance.NUMK2*50)
 					{
-						// The third argument is the quantity times 3 and is passed to the harvest
-						// animation.
-						AnimationThuHoachScript.mAniTH.setTH(transform.position, ThuHoachScript.ListThuHoach.BapRangs[i].GetComponent<SpriteRenderer>().sprite, thuhoach[i]*3, 1);
+						AnimationThuHoachScript.mAniTH.setTH(transform.position, ThuHoachScript.ListThuHoach.BapRangs[i].GetComponent<SpriteRenderer>().sprite, thuhoach[i], 1);
 						KhoScript.mKho.BapRangs[i] += thuhoach [i];
 						MainCameraScript.Instance.SLK2+=thuhoach[i];
 						KhoScript.mKho.CheckK2();

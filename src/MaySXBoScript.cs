@@ -96,8 +96,7 @@ public class MaySXBoScript : MonoBehaviour {
 		if(idRun >= 0){
 			// Finishes one job at most per frame, once timesx[idRun] seconds have passed since
 			// timeBg. After a long time away, queued jobs complete one frame at a time, and each
-			// new job's clock starts at the moment the previous one is collected, not when it
-			// should have ended.
+			// new job's clock starts when the previous one should have ended.
 			if((System.DateTime.UtcNow - MainCameraScript.Jan1st1970).TotalSeconds - timeBg >= timesx[idRun]){//kiem tra neu du thoi gian thi
 				check();
 			}
@@ -130,9 +129,10 @@ public class MaySXBoScript : MonoBehaviour {
 		{
 			// Runs the head of the queue and moves the others forward. Slot 2 becomes -1 (open)
 			// after a shift even if it was -2 before, so a finished job can unlock the last slot.
+			// The next job's timer starts when the previous job was due, or now when it is finished
+			// early.
+			timeBg = System.Math.Min(timeBg + timesx[idRun], (System.DateTime.UtcNow - MainCameraScript.Jan1st1970).TotalSeconds);
 			idRun = idWait[0];//dang o slot 0 thi 0 sang chay
-			// The next job's timer starts now, not when the previous job was due.
-			timeBg = (System.DateTime.UtcNow - MainCameraScript.Jan1st1970).TotalSeconds;
 			if(idWait[1] >= 0)//chuyen cac hang doi len cac slot de slot 2 trong
 			{
 				idWait[0] = idWait[1];
@@ -154,8 +154,8 @@ public class MaySXBoScript : MonoBehaviour {
 			isRun = false;
 			mAni.SetBool("isRun",false);
 		}
-		// Refreshes the board only while it is showing this kind of machine (type 3).
-		if(BoardSXScript.mBoardSXScript.type == 3)
+		// Refreshes the board only while it is showing this machine (type 3).
+		if(BoardSXScript.mBoardSXScript.type == 3 && BoardSXScript.mBoardSXScript.objMayMoc == gameObject)
 			BoardSXScript.mBoardSXScript.SXQueue(idRun,idWait,2);
 	}
 	
@@ -523,9 +523,7 @@ public class MaySXBoScript : MonoBehaviour {
 					// collected.
 					if(thuhoach[i] + MainCameraScript.Instance.SLK2 <= MainCameraScript.Instance.NUMK2*50)
 					{
-						// The animation is given thuhoach[i]*3 as its amount, while the stock
-						// itself only goes up by thuhoach[i].
-						AnimationThuHoachScript.mAniTH.setTH(transform.position, ThuHoachScript.ListThuHoach.Bos[i].GetComponent<SpriteRenderer>().sprite,thuhoach[i]*3,1);
+						AnimationThuHoachScript.mAniTH.setTH(transform.position, ThuHoachScript.ListThuHoach.Bos[i].GetComponent<SpriteRenderer>().sprite,thuhoach[i],1);
 						KhoScript.mKho.Bos[i] += thuhoach[i];
 						MainCameraScript.Instance.SLK2 += thuhoach[i];
 						KhoScript.mKho.CheckK2();

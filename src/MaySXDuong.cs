@@ -142,10 +142,10 @@ public class MaySXDuong : MonoBehaviour {
 		thuhoach [idRun]++;
 		setThuHoach ();
 		if (idWait[0] >= 0) {
+			// The next batch's clock starts at the previous batch's end time (or now, when finished
+			// early), so offline time beyond one batch is credited to the next.
+			timeBg = System.Math.Min(timeBg + timesx[idRun], (System.DateTime.UtcNow - MainCameraScript.Jan1st1970).TotalSeconds);
 			idRun = idWait[0];
-			// The next batch's clock starts now, not at the previous batch's end time, so offline
-			// time beyond one batch is not credited to the next.
-			timeBg = (System.DateTime.UtcNow - MainCameraScript.Jan1st1970).TotalSeconds;
 			if (idWait[1] >= 0) {
 				idWait[0] = idWait[1];
 				if (idWait [2] >= 0) {
@@ -164,8 +164,8 @@ public class MaySXDuong : MonoBehaviour {
 			this.isRun = false;
 			mAni.SetBool ("isRun", false);
 		}
-		// Refresh the production board only if it is currently showing the sugar machine.
-		if (BoardSXScript.mBoardSXScript.type == (int)BoardSXScript.TYPE.MAY_DUONG) {
+		// Refresh the production board only if it is currently showing this sugar machine.
+		if (BoardSXScript.mBoardSXScript.type == (int)BoardSXScript.TYPE.MAY_DUONG && BoardSXScript.mBoardSXScript.objMayMoc == gameObject) {
 			BoardSXScript.mBoardSXScript.SXQueue (idRun, idWait, 3);
 		}
 	}
@@ -464,9 +464,7 @@ public class MaySXDuong : MonoBehaviour {
 					// capacity (NUMK2 * 50); otherwise it stays on the machine and other products
 					// are still tried.
 					if (thuhoach [i] + MainCameraScript.Instance.SLK2 <= MainCameraScript.Instance.NUMK2 * 50) {
-						// The animation amount is three times the batch count while storage gets
-						// the batch count itself; e.g. 2 batches show 6 and add 2 to storage.
-						AnimationThuHoachScript.mAniTH.setTH (this.transform.position, ThuHoachScript.ListThuHoach.Duongs [i].GetComponent<SpriteRenderer> ().sprite, thuhoach [i] * 3, 1);
+						AnimationThuHoachScript.mAniTH.setTH (this.transform.position, ThuHoachScript.ListThuHoach.Duongs [i].GetComponent<SpriteRenderer> ().sprite, thuhoach [i], 1);
 						KhoScript.mKho.Duongs [i] += thuhoach [i];
 						MainCameraScript.Instance.SLK2 += thuhoach [i];
 						KhoScript.mKho.CheckK2 ();

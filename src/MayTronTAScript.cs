@@ -96,8 +96,8 @@ public class MayTronTAScript : MonoBehaviour {
 		thuhoach[idRun]++;
 		setThuHoach();
 		if (idWait[0]>=0){
+			timeBg = Math.Min(timeBg + timesx[idRun], (DateTime.UtcNow - MainCameraScript.Jan1st1970).TotalSeconds);
 			idRun = idWait[0];
-			timeBg = (DateTime.UtcNow - MainCameraScript.Jan1st1970).TotalSeconds;
 			if (idWait[1]>=0){
 				idWait[0] = idWait[1];
 				if (idWait[2]>=0){
@@ -117,7 +117,7 @@ public class MayTronTAScript : MonoBehaviour {
 			isRun = false;
 			mAni.SetBool("isRun",false);
 		}
-		if (BoardSXScript.mBoardSXScript.type == (int)BoardSXScript.TYPE.THUC_AN){
+		if (BoardSXScript.mBoardSXScript.type == (int)BoardSXScript.TYPE.THUC_AN && BoardSXScript.mBoardSXScript.objMayMoc == gameObject){
 			BoardSXScript.mBoardSXScript.SXQueue(idRun,idWait,0);
 		}
 	}

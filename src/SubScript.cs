@@ -88,7 +88,7 @@ public class SubScript : MonoBehaviour
 		case 2:
 			// SubSPDuong and SubSPBo do not call setVisible, so they must run before the slot-1
 			// call here, or slots 1 and 2 could keep stale content.
-			SubSPDuong(1,1); SubThuHoach(0,2,1);SubSPGiaSuc(1,2,1);
+			SubSPDuong(1,1); SubThuHoach(0,2,1);SubSPGiaSuc(1,2,2);
 			break;
 		default:
 			break;
@@ -99,7 +99,7 @@ public class SubScript : MonoBehaviour
 	{
 		switch (id) {
 		case 0:
-			SubThuHoach(1,2,1);
+			SubThuHoach(1,2,0);
 			break;
 		case 1:
 			SubSPBo(1,2); SubThuHoach(1,3,1);

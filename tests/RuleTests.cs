@@ -146,6 +146,24 @@ public class RuleTests : Play
 		NoFaults();
 	}
 
+	// A game closed longer than a running batch and the two queued behind it: all three are done.
+	[Theory]
+	[InlineData("FeedMill", "ListMayTronTA", "0:0:0:0:0:0", 300)]
+	[InlineData("Bakery", "ListBanhMy", "0:0:0", 300)]
+	[InlineData("Dairy", "ListMayBo", "0:0:0", 1200)]
+	[InlineData("SugarMill", "ListMayDuong", "0:0:0", 2400)]
+	[InlineData("CakeOven", "ListBanhNgot", "0:0:0", 7200)]
+	[InlineData("PopcornCart", "ListMayBapRang", "0:0", 1800)]
+	[InlineData("Loom", "ListMayAoLen", "0:0:0", 7200)]
+	public void Batches_queued_when_the_game_was_closed_are_done_when_it_starts_again(string machine, string key, string done, int seconds)
+	{
+		SavedGame(() => PlayerPrefs.SetString(key, "0#0:0:-1#" + (Now - 3 * seconds - 10) + "#" + done + "#2:0:0"));
+		Do("wait 0.5");
+		Assert.Equal(3, ((int[])Machine(machine, "thuhoach"))[0]);
+		Assert.Equal(-1, Machine(machine, "idRun"));
+		NoFaults();
+	}
+
 	// A recipe of three goods shows its three costs.
 	[Fact]
 	public void A_three_good_recipe_shows_all_three_costs()
@@ -330,6 +348,7 @@ public class RuleTests : Play
 		string seen = (command != null ? Do(command) : "") + Game.Screen() + Game.List();
 		foreach (string s in shown.Split('|')) Assert.Contains(s, seen);
 		if (key == "ListTrangTri") Assert.Equal(-1, Game.Find("Lamp").transform.localScale.x);
+		if (key.StartsWith("ListMay") || key.StartsWith("ListBanh")) Assert.True(Game.Find(shown.Split(' ')[0]).GetComponentInChildren<Animator>().GetBool("isRun"));	// a running machine works on
 		NoFaults();
 	}
 
