@@ -337,7 +337,7 @@ public static class Scene
 		GameObject back = Box(Go("TruckBack", null, -10.5f, -6f, "Truck"), 1.6f, 1);
 		Anim(back, ("mState", 1, 3f, "setVe"));
 		XeVeScript xv = back.AddComponent<XeVeScript>();
-		Box(Go("NoticeBoard", null, -7, -5, "NoticeBoard"), 1).AddComponent<BnagTinScript>();
+		Box(Go("NoticeBoard", null, -7, -5, "NoticeBoard"), 1).AddComponent<BangTinScript>();
 		foreach (Vector2 p in new[] { new Vector2(9, -1), new Vector2(-3, 6.5f) }) Box(Go("Rock", null, p.x, p.y, "Rock", "vatcan"), 1.2f).AddComponent<DaScript>();
 		foreach (Vector2 p in new[] { new Vector2(10, -5), new Vector2(3, 6) }) Box(Go("Stone", null, p.x, p.y, "Stone", "vatcan"), 0.8f).AddComponent<DaNhoScript>();
 		foreach (Vector2 p in new[] { new Vector2(-11, 6), new Vector2(11, 2) })
@@ -406,7 +406,7 @@ public static class Scene
 		ba.BanTay.AddComponent<VatPhamScript>().strTag = "bantay";
 		ba.ThucAn = Go("FeedSlot", ban, -0.9f, -0.2f);
 		GameObject btt = Go("DecoBoard", null, 0, Away, "Board");
-		btt.AddComponent<BaadTrangTriScript>();
+		btt.AddComponent<BoardTrangTriScript>();
 		Btn("BtnFlip", btt, -0.4f, 0, "Flip").AddComponent<RotationScript>();
 		Btn("BtnRemove", btt, 0.4f, 0, "Remove").AddComponent<RemoveScript>();
 		GameObject arrow = Go("Arrow", null, 0, 0, "Arrow");

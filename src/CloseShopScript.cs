@@ -116,11 +116,11 @@ public class CloseShopScript : MonoBehaviour
 			}
 		}
 		if (MainCameraScript.isBoardTT){
-			BaadTrangTriScript.mBoard.gameObject.SetActive(false);
+			BoardTrangTriScript.mBoard.gameObject.SetActive(false);
 			MainCameraScript.isBoardTT=false;
 		}
 		else{
-			if ( BaadTrangTriScript.mBoard!=null && BaadTrangTriScript.mBoard.gameObject.activeInHierarchy){
+			if ( BoardTrangTriScript.mBoard!=null && BoardTrangTriScript.mBoard.gameObject.activeInHierarchy){
 				MainCameraScript.isBoardTT=true;
 			}
 		}

@@ -46,7 +46,7 @@ public class ItemTrangTriScript : MonoBehaviour {
 
 	public void setRemove(){
 		TrangTriScript.ListMay.Remove(gameObject);
-		BaadTrangTriScript.mBoard.gameObject.SetActive(false);
+		BoardTrangTriScript.mBoard.gameObject.SetActive(false);
 		MainCameraScript.isBoardTT = false;
 		Destroy(gameObject);
 	}
@@ -57,10 +57,10 @@ public class ItemTrangTriScript : MonoBehaviour {
 	/// </summary>
 	void OnMouseDown(){
 		if (!isAdd && !MainCameraScript.isMove && MainCameraScript.isClick){
-			BaadTrangTriScript.mBoard.SetObj(gameObject);
+			BoardTrangTriScript.mBoard.SetObj(gameObject);
 			MainCameraScript.isBoardTT = false;
-			BaadTrangTriScript.mBoard.gameObject.SetActive(true);
-			BaadTrangTriScript.mBoard.transform.position = transform.position-new Vector3(0.7f,-0.3f,4.5f);
+			BoardTrangTriScript.mBoard.gameObject.SetActive(true);
+			BoardTrangTriScript.mBoard.transform.position = transform.position-new Vector3(0.7f,-0.3f,4.5f);
 		}
 	}
 }

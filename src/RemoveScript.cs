@@ -19,6 +19,6 @@ public class RemoveScript : MonoBehaviour
 	/// </summary>
 	void OnMouseDown()
 	{
-		BaadTrangTriScript.mBoard.ClickRemove();
+		BoardTrangTriScript.mBoard.ClickRemove();
 	}
 }

@@ -20,6 +20,6 @@ public class RotationScript : MonoBehaviour
 	/// </summary>
 	void OnMouseDown()
 	{
-		BaadTrangTriScript.mBoard.ClickRotation();
+		BoardTrangTriScript.mBoard.ClickRotation();
 	}
 }

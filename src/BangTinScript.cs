@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public class BnagTinScript : MonoBehaviour
+public class BangTinScript : MonoBehaviour
 {
 	private void Start()
 	{

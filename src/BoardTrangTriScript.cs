@@ -3,15 +3,15 @@ using UnityEngine;
 /// <summary>
 /// Holds the decoration picked last; SetObj must run before rotate or remove.
 /// </summary>
-public class BaadTrangTriScript : MonoBehaviour
+public class BoardTrangTriScript : MonoBehaviour
 {
 	private GameObject trangTri;
 
-	public static BaadTrangTriScript mBoard;
+	public static BoardTrangTriScript mBoard;
 
 	private void Awake()
 	{
-		BaadTrangTriScript.mBoard = this;
+		BoardTrangTriScript.mBoard = this;
 	}
 
 	private void Start()
