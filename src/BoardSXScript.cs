@@ -39,7 +39,7 @@ public class BoardSXScript : MonoBehaviour {
 	// Use this for initialization
 	void Awake () {
 		mBoardSXScript = this;
-		transform.gameObject.SetActive (true);
+		gameObject.SetActive (true);
 	}
 
 	void Start () {
@@ -61,25 +61,25 @@ public class BoardSXScript : MonoBehaviour {
 	public void setInvisible(bool isV){
 		if (objMayMoc != null) {
 			switch(tp){
-				case 0:
+				case (int)MainCameraScript.ETYPE.FEED:
 				objMayMoc.GetComponent<MayTronTAScript>().setClick(isV);
 					break;
-				case 1:
+				case (int)MainCameraScript.ETYPE.BREAD:
 				objMayMoc.GetComponent<MaySXBanhMyScript>().setClick(isV);
 					break;
-				case 2:
+				case (int)MainCameraScript.ETYPE.BUTTER:
 				objMayMoc.GetComponent<MaySXBoScript>().setClick(isV);
 					break;
-				case 3:
+				case (int)MainCameraScript.ETYPE.SUGAR:
 				objMayMoc.GetComponent<MaySXDuong>().setClick(isV);
 					break;
-				case 4:
+				case (int)MainCameraScript.ETYPE.CAKE:
 				objMayMoc.GetComponent<MaySXBanhNgotScript>().setClick(isV);
 					break;
-				case 5:
+				case (int)MainCameraScript.ETYPE.POPCORN:
 				objMayMoc.GetComponent<MaySXBapRangScript>().setClick(isV);
 					break;
-				case 6:
+				case (int)MainCameraScript.ETYPE.WOOL:
 				objMayMoc.GetComponent<MaySXAoLenScript>().setClick(isV);
 					break;
 				default:
@@ -124,7 +124,7 @@ public class BoardSXScript : MonoBehaviour {
 	public void PlantCrop(){
 		boardMay.SetActive (false);
 		setVisible ();
-		btnSelect.transform.gameObject.SetActive (true);
+		btnSelect.SetActive (true);
 		pos = 0;
 		// Destroy is deferred to the end of the frame, so the old itemSx1 position is still
 		// readable here.
@@ -146,7 +146,7 @@ public class BoardSXScript : MonoBehaviour {
 	public void PlantCrop1(){
 		boardMay.SetActive (false);
 		setVisible ();
-		btnSelect.transform.gameObject.SetActive (true);
+		btnSelect.SetActive (true);
 		pos = 1;
 		GameObject t = Instantiate (ThuHoachScript.ListThuHoach.ThuHoachs[3], itemSx1.transform.position, Quaternion.identity) as GameObject;
 		t.GetComponentInChildren<TextMesh>().text = KhoScript.mKho.ThuHoachs[3].ToString();
@@ -166,7 +166,7 @@ public class BoardSXScript : MonoBehaviour {
 	public void PlantCrop2(){
 		boardMay.SetActive (false);
 		setVisible ();
-		btnSelect.transform.gameObject.SetActive (true);
+		btnSelect.SetActive (true);
 		pos = 2;
 		GameObject t = Instantiate (ThuHoachScript.ListThuHoach.ThuHoachs[6], itemSx1.transform.position, Quaternion.identity) as GameObject;
 		t.GetComponentInChildren<TextMesh>().text = KhoScript.mKho.ThuHoachs[6].ToString();
@@ -192,7 +192,7 @@ public class BoardSXScript : MonoBehaviour {
 		setVisible2 ();
 		itemSx2.SetActive (false);
 		muiten.GetComponent<Renderer> ().enabled = false;
-		btnSelect.transform.gameObject.SetActive (false);
+		btnSelect.SetActive (false);
 		GameObject t = Instantiate (ThuHoachScript.ListThuHoach.BapRangs[0], itemSx1.transform.position, Quaternion.identity) as GameObject;
 		t.GetComponentInChildren<TextMesh>().text = KhoScript.mKho.BapRangs[0].ToString();
 		itemSx1 = t;
@@ -208,7 +208,7 @@ public class BoardSXScript : MonoBehaviour {
 	public void SXAoLen(){
 		boardMay.SetActive (true);
 		setVisible ();
-		btnSelect.transform.gameObject.SetActive (false);
+		btnSelect.SetActive (false);
 		pos = 0;
 		GameObject t = Instantiate (ThuHoachScript.ListThuHoach.AoLens[0], itemSx1.transform.position, Quaternion.identity) as GameObject;
 		t.GetComponentInChildren<TextMesh>().text = KhoScript.mKho.AoLens[0].ToString();
@@ -228,7 +228,7 @@ public class BoardSXScript : MonoBehaviour {
 	public void SXBo(){
 		boardMay.SetActive (true);
 		setVisible ();
-		btnSelect.transform.gameObject.SetActive (false);
+		btnSelect.SetActive (false);
 		pos = 0;
 		GameObject t = Instantiate (ThuHoachScript.ListThuHoach.Bos[0], itemSx1.transform.position, Quaternion.identity) as GameObject;
 		t.GetComponentInChildren<TextMesh>().text = KhoScript.mKho.Bos[0].ToString();
@@ -251,7 +251,7 @@ public class BoardSXScript : MonoBehaviour {
 	public void SXBanhMi(){
 		boardMay.SetActive (true);
 		setVisible ();
-		btnSelect.transform.gameObject.SetActive (false);
+		btnSelect.SetActive (false);
 		pos = 0;
 		GameObject t = Instantiate (ThuHoachScript.ListThuHoach.BanhMis[0], itemSx1.transform.position, Quaternion.identity) as GameObject;
 		itemSx1 = t;
@@ -268,7 +268,7 @@ public class BoardSXScript : MonoBehaviour {
 	public void SXBanhNgot(){
 		boardMay.SetActive (true);
 		setVisible ();
-		btnSelect.transform.gameObject.SetActive (false);
+		btnSelect.SetActive (false);
 		pos = 0;
 		GameObject t = Instantiate (ThuHoachScript.ListThuHoach.BanhNgots[0], itemSx1.transform.position, Quaternion.identity) as GameObject;
 		t.GetComponentInChildren<TextMesh>().text = KhoScript.mKho.BanhNgots[0].ToString();
@@ -288,7 +288,7 @@ public class BoardSXScript : MonoBehaviour {
 	public void SXDuong(){
 		boardMay.SetActive (true);
 		setVisible ();
-		btnSelect.transform.gameObject.SetActive (false);
+		btnSelect.SetActive (false);
 		pos = 0;
 		GameObject t = Instantiate (ThuHoachScript.ListThuHoach.Duongs [0], itemSx1.transform.position, Quaternion.identity) as GameObject;
 		t.GetComponentInChildren<TextMesh>().text = KhoScript.mKho.Duongs [0].ToString ();
@@ -331,7 +331,7 @@ public class BoardSXScript : MonoBehaviour {
 	public void SXThucAn(){
 		boardMay.SetActive (true);
 		setVisible ();
-		btnSelect.transform.gameObject.SetActive (true);
+		btnSelect.SetActive (true);
 		pos = 0;
 		GameObject t = Instantiate (ThuHoachScript.ListThuHoach.ThucAns[0], itemSx1.transform.position, Quaternion.identity) as GameObject;
 		t.GetComponentInChildren<TextMesh>().text = KhoScript.mKho.ThucAns[0].ToString();
@@ -351,7 +351,7 @@ public class BoardSXScript : MonoBehaviour {
 	public void SXThucAn1(){
 		boardMay.SetActive (true);
 		setVisible ();
-		btnSelect.transform.gameObject.SetActive (true);
+		btnSelect.SetActive (true);
 		pos = 1;
 		GameObject t = Instantiate (ThuHoachScript.ListThuHoach.ThucAns[3], itemSx1.transform.position, Quaternion.identity) as GameObject;
 		t.GetComponentInChildren<TextMesh>().text = KhoScript.mKho.ThucAns[3].ToString();

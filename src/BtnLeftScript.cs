@@ -24,7 +24,7 @@ public class BtnLeftScript : MonoBehaviour {
 			}
 		}
 
-		if (BoardSXScript.mBoardSXScript.type == 1) {
+		if (BoardSXScript.mBoardSXScript.type == (int)BoardSXScript.TYPE.THUC_AN) {
 			BoardSXScript.mBoardSXScript.SXThucAn ();
 		}
 	}

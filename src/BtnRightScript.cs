@@ -39,7 +39,7 @@ public class BtnRightScript : MonoBehaviour
         }
         // Type 0 and type 1 are checked separately, so a board whose type changes inside
         // PlantCrop1 or PlantCrop2 would also run the type 1 branch.
-        if (BoardSXScript.mBoardSXScript.type == 1)
+        if (BoardSXScript.mBoardSXScript.type == (int)BoardSXScript.TYPE.THUC_AN)
         {
             BoardSXScript.mBoardSXScript.SXThucAn1();
         }        

@@ -34,32 +34,32 @@ public class FastFinishScript : MonoBehaviour
 		MainCameraScript.Instance.RUBI -= 3;
 		switch (this.type)
 		{
-		case 0:
+		case (int)MainCameraScript.ETYPE.FEED:
 			this.objGame.GetComponent<MayTronTAScript>().check();
 			break;
-		case 1:
+		case (int)MainCameraScript.ETYPE.BREAD:
 			this.objGame.GetComponent<MaySXBanhMyScript>().check();
 			break;
-		case 2:
+		case (int)MainCameraScript.ETYPE.BUTTER:
 			this.objGame.GetComponent<MaySXBoScript>().check();
 			break;
-		case 3:
+		case (int)MainCameraScript.ETYPE.SUGAR:
 			this.objGame.GetComponent<MaySXDuong>().check();
 			break;
-		case 4:
+		case (int)MainCameraScript.ETYPE.CAKE:
 			this.objGame.GetComponent<MaySXBanhNgotScript>().check();
 			break;
-		case 5:
+		case (int)MainCameraScript.ETYPE.POPCORN:
 			this.objGame.GetComponent<MaySXBapRangScript>().check();
 			break;
-		case 6:
+		case (int)MainCameraScript.ETYPE.WOOL:
 			this.objGame.GetComponent<MaySXAoLenScript>().check();
 			break;
 		}
 		barScript.mBar.updateValue();
 		MainCameraScript.isBoardSX = false;
 		// Reopens the production board after the finish.
-		BoardSXScript.mBoardSXScript.transform.gameObject.SetActive(true);
+		BoardSXScript.mBoardSXScript.gameObject.SetActive(true);
 	}
 
 	private void Start()

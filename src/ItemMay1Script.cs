@@ -26,7 +26,7 @@ public class ItemMay1Script : MonoBehaviour
 	{
 		if (id == -2)
 		{
-			base.transform.gameObject.SetActive(false);
+			base.gameObject.SetActive(false);
 			return;
 		}
 		if (id == -1)
@@ -34,19 +34,19 @@ public class ItemMay1Script : MonoBehaviour
 			this.setEmpty();
 			return;
 		}
-		base.transform.gameObject.SetActive(true);
+		base.gameObject.SetActive(true);
 		switch (type)
 		{
-		case 0:
+		case (int)MainCameraScript.ETYPE.FEED:
 			this.setRun(ThuHoachScript.ListThuHoach.ThucAns[id].GetComponent<SpriteRenderer>().sprite);
 			break;
-		case 1:
+		case (int)MainCameraScript.ETYPE.BREAD:
 			this.setRun(ThuHoachScript.ListThuHoach.BanhMis[id].GetComponent<SpriteRenderer>().sprite);
 			break;
-		case 2:
+		case (int)MainCameraScript.ETYPE.BUTTER:
 			this.setRun(ThuHoachScript.ListThuHoach.Bos[id].GetComponent<SpriteRenderer>().sprite);
 			break;
-		case 3:
+		case (int)MainCameraScript.ETYPE.SUGAR:
 			// These checks never match, since -2 and -1 already returned above.
 			if (id == -2)
 			{
@@ -59,13 +59,13 @@ public class ItemMay1Script : MonoBehaviour
 			}
 			this.setRun(ThuHoachScript.ListThuHoach.Duongs[id].GetComponent<SpriteRenderer>().sprite);
 			break;
-		case 4:
+		case (int)MainCameraScript.ETYPE.CAKE:
 			this.setRun(ThuHoachScript.ListThuHoach.BanhNgots[id].GetComponent<SpriteRenderer>().sprite);
 			break;
-		case 5:
+		case (int)MainCameraScript.ETYPE.POPCORN:
 			this.setRun(ThuHoachScript.ListThuHoach.BapRangs[id].GetComponent<SpriteRenderer>().sprite);
 			break;
-		case 6:
+		case (int)MainCameraScript.ETYPE.WOOL:
 			this.setRun(ThuHoachScript.ListThuHoach.AoLens[id].GetComponent<SpriteRenderer>().sprite);
 			break;
 		}
@@ -76,7 +76,7 @@ public class ItemMay1Script : MonoBehaviour
 	/// </summary>
 	public void setEmpty()
 	{
-		base.transform.gameObject.SetActive(true);
+		base.gameObject.SetActive(true);
 		this.image.SetActive(false);
 		this.morong.SetActive(false);
 		this.empty.SetActive(true);
@@ -98,7 +98,7 @@ public class ItemMay1Script : MonoBehaviour
 	public void setNotOpen(GameObject obj, int t)
 	{
 		this.morong.GetComponent<MoRongScript>().setObj(obj, t);
-		base.transform.gameObject.SetActive(true);
+		base.gameObject.SetActive(true);
 		this.image.SetActive(false);
 		this.morong.SetActive(true);
 		this.empty.SetActive(false);

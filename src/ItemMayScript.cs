@@ -35,7 +35,7 @@ public class ItemMayScript : MonoBehaviour
 		// outside 0 to 6 does nothing.
 		switch (type)
 		{
-		case 0:
+		case (int)MainCameraScript.ETYPE.FEED:
 			if (id == -2)
 			{
 				return;
@@ -47,7 +47,7 @@ public class ItemMayScript : MonoBehaviour
 			}
 			this.setRun(ThuHoachScript.ListThuHoach.ThucAns[id].GetComponent<SpriteRenderer>().sprite);
 			break;
-		case 1:
+		case (int)MainCameraScript.ETYPE.BREAD:
 			if (id == -2)
 			{
 				return;
@@ -59,7 +59,7 @@ public class ItemMayScript : MonoBehaviour
 			}
 			this.setRun(ThuHoachScript.ListThuHoach.BanhMis[id].GetComponent<SpriteRenderer>().sprite);
 			break;
-		case 2:
+		case (int)MainCameraScript.ETYPE.BUTTER:
 			if (id == -2)
 			{
 				return;
@@ -71,7 +71,7 @@ public class ItemMayScript : MonoBehaviour
 			}
 			this.setRun(ThuHoachScript.ListThuHoach.Bos[id].GetComponent<SpriteRenderer>().sprite);
 			break;
-		case 3:
+		case (int)MainCameraScript.ETYPE.SUGAR:
 			if (id == -2)
 			{
 				return;
@@ -83,7 +83,7 @@ public class ItemMayScript : MonoBehaviour
 			}
 			this.setRun(ThuHoachScript.ListThuHoach.Duongs[id].GetComponent<SpriteRenderer>().sprite);
 			break;
-		case 4:
+		case (int)MainCameraScript.ETYPE.CAKE:
 			if (id == -2)
 			{
 				return;
@@ -95,7 +95,7 @@ public class ItemMayScript : MonoBehaviour
 			}
 			this.setRun(ThuHoachScript.ListThuHoach.BanhNgots[id].GetComponent<SpriteRenderer>().sprite);
 			break;
-		case 5:
+		case (int)MainCameraScript.ETYPE.POPCORN:
 			if (id == -2)
 			{
 				return;
@@ -107,7 +107,7 @@ public class ItemMayScript : MonoBehaviour
 			}
 			this.setRun(ThuHoachScript.ListThuHoach.BapRangs[id].GetComponent<SpriteRenderer>().sprite);
 			break;
-		case 6:
+		case (int)MainCameraScript.ETYPE.WOOL:
 			if (id == -2)
 			{
 				return;

@@ -140,7 +140,7 @@ public class MaySXAoLenScript : MonoBehaviour {
 			mAni.SetBool("isRun",false);
 		}
 		if(BoardSXScript.mBoardSXScript.type == 7 && BoardSXScript.mBoardSXScript.objMayMoc == gameObject) {
-			BoardSXScript.mBoardSXScript.SXQueue(idRun,idWait,6);
+			BoardSXScript.mBoardSXScript.SXQueue(idRun,idWait,(int)MainCameraScript.ETYPE.WOOL);
 		}
 	}
 	/// <summary>
@@ -150,7 +150,7 @@ public class MaySXAoLenScript : MonoBehaviour {
 	public void updateWait(int pos){
 		idWait [pos] = -1;
 		if(BoardSXScript.mBoardSXScript.type == 7) {
-			BoardSXScript.mBoardSXScript.SXQueue(idRun,idWait,6);
+			BoardSXScript.mBoardSXScript.SXQueue(idRun,idWait,(int)MainCameraScript.ETYPE.WOOL);
 		}
 	}
 	void setThuHoach() {
@@ -194,7 +194,7 @@ public class MaySXAoLenScript : MonoBehaviour {
 			}
 			// This runs on every click, even when the order was refused, so the board always shows
 			// the current queue.
-			BoardSXScript.mBoardSXScript.SXQueue(idRun,idWait,6);
+			BoardSXScript.mBoardSXScript.SXQueue(idRun,idWait,(int)MainCameraScript.ETYPE.WOOL);
 		}
 	}
 
@@ -419,7 +419,7 @@ public class MaySXAoLenScript : MonoBehaviour {
 	/// </summary>
 	public void setAdd(){
 		isAdd = false;
-		MainCameraScript.Instance.COIN -= ThuHoachScript.ListThuHoach.PriceMayMoc [6];
+		MainCameraScript.Instance.COIN -= ThuHoachScript.ListThuHoach.PriceMayMoc [(int)MainCameraScript.ETYPE.WOOL];
 		barScript.mBar.updateValue ();
 		ListMayAoLenScript.ListMay.Add (gameObject);
 	}
@@ -452,13 +452,13 @@ public class MaySXAoLenScript : MonoBehaviour {
 			// The production board is opened on every click, after collecting, and type 7 tells
 			// check and updateWait to refresh it.
 			MainCameraScript.isBoardSX = false;
-			BoardSXScript.mBoardSXScript.transform.gameObject.SetActive(true);
+			BoardSXScript.mBoardSXScript.gameObject.SetActive(true);
 			BoardSXScript.mBoardSXScript.type = 7;
 			BoardSXScript.mBoardSXScript.SXAoLen();
-			BoardSXScript.mBoardSXScript.objMayMoc = transform.gameObject;
-			BoardSXScript.mBoardSXScript.SXQueue(idRun,idWait,6);
-			FastFinishScript.mFinish.setObj(transform.gameObject,6);
-			BoardSXScript.mBoardSXScript.transform.gameObject.SetActive(true);
+			BoardSXScript.mBoardSXScript.objMayMoc = gameObject;
+			BoardSXScript.mBoardSXScript.SXQueue(idRun,idWait,(int)MainCameraScript.ETYPE.WOOL);
+			FastFinishScript.mFinish.setObj(gameObject,(int)MainCameraScript.ETYPE.WOOL);
+			BoardSXScript.mBoardSXScript.gameObject.SetActive(true);
 			BoardSXScript.mBoardSXScript.transform.localPosition = transform.localPosition + new Vector3(5, -1.5f, 0);
 			isClick = true;
 		}

@@ -56,21 +56,21 @@ public int[] idWait = new int[3]{-1,-2,-2}; // -2 hang le, 1 ng thuong, 2 vip ca
 						mAni.SetBool("isRun",true);
 						mAniO.SetBool("isRun",false);
 		}
-		string[] temp = str[1].Split(':');
-		idWait[0] = int.Parse(temp[0]);
-		idWait[1] = int.Parse(temp[1]);
-		idWait[2] = int.Parse(temp[2]);
+		string[] parts = str[1].Split(':');
+		idWait[0] = int.Parse(parts[0]);
+		idWait[1] = int.Parse(parts[1]);
+		idWait[2] = int.Parse(parts[2]);
 		timeBg = double.Parse(str[2]);
-		temp = str[3].Split(':');
+		parts = str[3].Split(':');
 		// thuhoach holds three entries, so more than three harvest values would overflow it.
-		for(int i=0;i<temp.Length;i++){
-			thuhoach[i] = int.Parse(temp[i]);
+		for(int i=0;i<parts.Length;i++){
+			thuhoach[i] = int.Parse(parts[i]);
 		}
 		setThuHoach();
-		temp = str[4].Split(':');
+		parts = str[4].Split(':');
 		// float.Parse uses the current culture, as does the number formatting in GetData, so saved
 		// text is read back consistently only under the same culture.
-		transform.position = new Vector3(float.Parse(temp[0]),float.Parse(temp[1]),float.Parse(temp[2]));
+		transform.position = new Vector3(float.Parse(parts[0]),float.Parse(parts[1]),float.Parse(parts[2]));
 		}
 	}
 
@@ -170,14 +170,14 @@ public int[] idWait = new int[3]{-1,-2,-2}; // -2 hang le, 1 ng thuong, 2 vip ca
 		}
 		// The production board is refreshed only while it is showing this machine.
 		if (BoardSXScript.mBoardSXScript.type == 2 && BoardSXScript.mBoardSXScript.objMayMoc == gameObject){
-			BoardSXScript.mBoardSXScript.SXQueue(idRun,idWait,1);
+			BoardSXScript.mBoardSXScript.SXQueue(idRun,idWait,(int)MainCameraScript.ETYPE.BREAD);
 		}
 	}
 
 	public void updateWait(int pos){
 		idWait[pos] = -1;
 		if (BoardSXScript.mBoardSXScript.type == 2){
-			BoardSXScript.mBoardSXScript.SXQueue(idRun,idWait,1);
+			BoardSXScript.mBoardSXScript.SXQueue(idRun,idWait,(int)MainCameraScript.ETYPE.BREAD);
 		}
 	}
 
@@ -233,7 +233,7 @@ public int[] idWait = new int[3]{-1,-2,-2}; // -2 hang le, 1 ng thuong, 2 vip ca
 			else if (idWait[2] == -1){
 				Check3(id);
 			}
-			BoardSXScript.mBoardSXScript.SXQueue(idRun,idWait,1);
+			BoardSXScript.mBoardSXScript.SXQueue(idRun,idWait,(int)MainCameraScript.ETYPE.BREAD);
 		}
 	}
 
@@ -524,7 +524,7 @@ public int[] idWait = new int[3]{-1,-2,-2}; // -2 hang le, 1 ng thuong, 2 vip ca
 	/// </summary>
 	public void setAdd(){
 		isAdd = false;
-		MainCameraScript.Instance.COIN -= ThuHoachScript.ListThuHoach.PriceMayMoc[1];
+		MainCameraScript.Instance.COIN -= ThuHoachScript.ListThuHoach.PriceMayMoc[(int)MainCameraScript.ETYPE.BREAD];
 		barScript.mBar.updateValue();
 		ListBanhMyScript.ListMay.Add(gameObject);
 
@@ -560,13 +560,13 @@ public int[] idWait = new int[3]{-1,-2,-2}; // -2 hang le, 1 ng thuong, 2 vip ca
 				}
 			}
 			MainCameraScript.isBoardSX = false;
-			BoardSXScript.mBoardSXScript.transform.gameObject.SetActive(true);
+			BoardSXScript.mBoardSXScript.gameObject.SetActive(true);
 			BoardSXScript.mBoardSXScript.type = 2; // set mo hang le
 			BoardSXScript.mBoardSXScript.SXBanhMi();
-			BoardSXScript.mBoardSXScript.objMayMoc = transform.gameObject;
-			BoardSXScript.mBoardSXScript.SXQueue(idRun,idWait,1);
-			FastFinishScript.mFinish.setObj(this.transform.gameObject,1);
-			BoardSXScript.mBoardSXScript.transform.gameObject.SetActive(true);
+			BoardSXScript.mBoardSXScript.objMayMoc = gameObject;
+			BoardSXScript.mBoardSXScript.SXQueue(idRun,idWait,(int)MainCameraScript.ETYPE.BREAD);
+			FastFinishScript.mFinish.setObj(this.gameObject,(int)MainCameraScript.ETYPE.BREAD);
+			BoardSXScript.mBoardSXScript.gameObject.SetActive(true);
 			// The board is placed at an offset from the machine so it sits beside it.
 			BoardSXScript.mBoardSXScript.transform.localPosition = transform.localPosition + new Vector3(5,-1.5f,0);
 			// Enables AddItem for this machine.

@@ -70,29 +70,28 @@ public class MaySXBanhNgotScript : MonoBehaviour {
 			// charged again through setAdd.
 			isAdd = false;
 			Bottom.GetComponent<ChuongScript> ().isAddNew = false;
-			string[] temp = t.Split (new char[]{ '#' });
-			idRun = int.Parse (temp [0]);
+			string[] fields = t.Split (new char[]{ '#' });
+			idRun = int.Parse (fields [0]);
 			if (idRun >= 0) {
-				// The Animator is fetched here because SetData can run before Start.
 				mAni = transform.GetComponent<Animator> ();
 				mAni.SetBool ("isRun", true);
 			}
-			string[] temp1 = temp [1].Split (new char[]{ ':' });
-			idWait [0] = int.Parse (temp1 [0]);
-			idWait [1] = int.Parse (temp1 [1]);
-			idWait [2] = int.Parse (temp1 [2]);
+			string[] parts = fields [1].Split (new char[]{ ':' });
+			idWait [0] = int.Parse (parts [0]);
+			idWait [1] = int.Parse (parts [1]);
+			idWait [2] = int.Parse (parts [2]);
 			// Parsed with the current culture, like the default number-to-text conversion in
 			// GetData, so a save reads back on the same culture.
-			timeBg = double.Parse (temp [2]);
-			temp1 = temp[3].Split(new char[]{ ':' });
+			timeBg = double.Parse (fields [2]);
+			parts = fields[3].Split(new char[]{ ':' });
 			// More than three saved counts would throw, because thuhoach has exactly three
 			// entries.
-			for (int i = 0; i < temp1.Length; i++) {
-				thuhoach [i] = int.Parse (temp1 [i]);
+			for (int i = 0; i < parts.Length; i++) {
+				thuhoach [i] = int.Parse (parts [i]);
 			}
 			setThuHoach ();
-			temp1 = temp [4].Split (new char[]{ ':' });
-			transform.position = new Vector3 (float.Parse (temp1 [0]), float.Parse (temp1 [1]), float.Parse (temp1 [2]));;
+			parts = fields [4].Split (new char[]{ ':' });
+			transform.position = new Vector3 (float.Parse (parts [0]), float.Parse (parts [1]), float.Parse (parts [2]));
 		}
 	}
 
@@ -173,14 +172,14 @@ public class MaySXBanhNgotScript : MonoBehaviour {
 		}
 		// The board is refreshed only while it shows this machine (type 5).
 		if (BoardSXScript.mBoardSXScript.type == 5 && BoardSXScript.mBoardSXScript.objMayMoc == gameObject) {
-			BoardSXScript.mBoardSXScript.SXQueue (idRun, idWait, 4);
+			BoardSXScript.mBoardSXScript.SXQueue (idRun, idWait, (int)MainCameraScript.ETYPE.CAKE);
 		}
 	}
 
 	public void updateWait(int pos) {
 		idWait [pos] = -1;
 		if (BoardSXScript.mBoardSXScript.type == 5) {
-			BoardSXScript.mBoardSXScript.SXQueue (idRun, idWait, 4);
+			BoardSXScript.mBoardSXScript.SXQueue (idRun, idWait, (int)MainCameraScript.ETYPE.CAKE);
 		}
 	}
 
@@ -231,7 +230,7 @@ public class MaySXBanhNgotScript : MonoBehaviour {
 				}
 			}
 			// Called even when nothing was added, so the board always matches the current queue.
-			BoardSXScript.mBoardSXScript.SXQueue (idRun, idWait, 4);
+			BoardSXScript.mBoardSXScript.SXQueue (idRun, idWait, (int)MainCameraScript.ETYPE.CAKE);
 		}
 	}
 
@@ -497,7 +496,7 @@ public class MaySXBanhNgotScript : MonoBehaviour {
 	/// </summary>
 	public void setAdd() {
 		isAdd = false;
-		MainCameraScript.Instance.COIN -= ThuHoachScript.ListThuHoach.PriceMayMoc [4];
+		MainCameraScript.Instance.COIN -= ThuHoachScript.ListThuHoach.PriceMayMoc [(int)MainCameraScript.ETYPE.CAKE];
 		barScript.mBar.updateValue ();
 		ListBanhNgotScript.ListMay.Add (gameObject);
 	}
@@ -533,8 +532,8 @@ public class MaySXBanhNgotScript : MonoBehaviour {
 			BoardSXScript.mBoardSXScript.type = 5;
 			BoardSXScript.mBoardSXScript.SXBanhNgot ();
 			BoardSXScript.mBoardSXScript.objMayMoc = gameObject;
-			BoardSXScript.mBoardSXScript.SXQueue (idRun, idWait, 4);
-			FastFinishScript.mFinish.setObj (gameObject, 4);
+			BoardSXScript.mBoardSXScript.SXQueue (idRun, idWait, (int)MainCameraScript.ETYPE.CAKE);
+			FastFinishScript.mFinish.setObj (gameObject, (int)MainCameraScript.ETYPE.CAKE);
 			BoardSXScript.mBoardSXScript.gameObject.SetActive (true);
 			// Places the board beside the machine.
 			BoardSXScript.mBoardSXScript.transform.localPosition = transform.localPosition + new Vector3 (5, -1.5f, 0);

@@ -123,8 +123,8 @@ public class MaySXBapRangScript : MonoBehaviour
 		// timer starts when the previous one was due.
 		if(idRun>=0)
 		{
-			double sx =(System.DateTime.UtcNow - MainCameraScript.Jan1st1970).TotalSeconds;
-			if(sx - timeBg>=timesx[idRun])
+			double now =(System.DateTime.UtcNow - MainCameraScript.Jan1st1970).TotalSeconds;
+			if(now - timeBg>=timesx[idRun])
 			{
 				check ();
 			}
@@ -193,7 +193,7 @@ public class MaySXBapRangScript : MonoBehaviour
 		// Refreshes the queue display only while this machine's board (type 6) is the one showing.
 		if(BoardSXScript.mBoardSXScript.type==6 && BoardSXScript.mBoardSXScript.objMayMoc == gameObject)
 		{
-			BoardSXScript.mBoardSXScript.SXQueue(idRun, idWait, 5);
+			BoardSXScript.mBoardSXScript.SXQueue(idRun, idWait, (int)MainCameraScript.ETYPE.POPCORN);
 		}
 	}
 
@@ -202,7 +202,7 @@ public class MaySXBapRangScript : MonoBehaviour
 		idWait [pos] = -1;
 		if(BoardSXScript.mBoardSXScript.type==6)
 		{
-			BoardSXScript.mBoardSXScript.SXQueue(idRun, idWait, 5);
+			BoardSXScript.mBoardSXScript.SXQueue(idRun, idWait, (int)MainCameraScript.ETYPE.POPCORN);
 		}
 	}
 
@@ -461,7 +461,7 @@ public class MaySXBapRangScript : MonoBehaviour
 			{
 				Check3(id);
 			}
-			BoardSXScript.mBoardSXScript.SXQueue (idRun, idWait,5);
+			BoardSXScript.mBoardSXScript.SXQueue (idRun, idWait,(int)MainCameraScript.ETYPE.POPCORN);
 		}
 	}
 
@@ -472,9 +472,9 @@ public class MaySXBapRangScript : MonoBehaviour
 	public void setAdd()
 	{
 		isAdd = false;
-		MainCameraScript.Instance.COIN-=ThuHoachScript.ListThuHoach.PriceMayMoc[5];
+		MainCameraScript.Instance.COIN-=ThuHoachScript.ListThuHoach.PriceMayMoc[(int)MainCameraScript.ETYPE.POPCORN];
 		barScript.mBar.updateValue ();
-		ListMayBapRang.ListMay.Add (this.transform.gameObject);
+		ListMayBapRang.ListMay.Add (this.gameObject);
 	}
 
 	/// <summary>
@@ -512,8 +512,8 @@ public class MaySXBapRangScript : MonoBehaviour
 			BoardSXScript.mBoardSXScript.type = 6;
 			BoardSXScript.mBoardSXScript.SXBapRang ();
 			BoardSXScript.mBoardSXScript.objMayMoc = gameObject;
-			BoardSXScript.mBoardSXScript.SXQueue (idRun, idWait, 5);
-			FastFinishScript.mFinish.setObj(gameObject, 5);
+			BoardSXScript.mBoardSXScript.SXQueue (idRun, idWait, (int)MainCameraScript.ETYPE.POPCORN);
+			FastFinishScript.mFinish.setObj(gameObject, (int)MainCameraScript.ETYPE.POPCORN);
 			// Puts the board to the right of and below the machine.
 			BoardSXScript.mBoardSXScript.transform.localPosition = transform.localPosition + new Vector3(5f,-1.5f,0);
 			isClick = true;

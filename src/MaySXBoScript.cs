@@ -47,7 +47,6 @@ public class MaySXBoScript : MonoBehaviour {
 			// Format is "idRun#w0:w1:w2#timeBg#h0:h1:h2#x:y:z", matching what GetData writes. A
 			// string with fewer parts or numbers will throw while parsing.
 			string[] d = t.Split('#');
-			// This is also set before Start runs, so the Animator is looked up here as well.
 			idRun = int.Parse(d[0]);
 			if(idRun >= 0)
 			{
@@ -127,8 +126,8 @@ public class MaySXBoScript : MonoBehaviour {
 		setThuHoach();
 		if(idWait[0] >= 0)
 		{
-			// Runs the head of the queue and moves the others forward. Slot 2 becomes -1 (open)
-			// after a shift even if it was -2 before, so a finished job can unlock the last slot.
+			// Runs the head of the queue and moves the others forward. A slot freed by the shift becomes
+			// -1 (open); a locked (-2) slot never moves, so it stays locked.
 			// The next job's timer starts when the previous job was due, or now when it is finished
 			// early.
 			timeBg = System.Math.Min(timeBg + timesx[idRun], (System.DateTime.UtcNow - MainCameraScript.Jan1st1970).TotalSeconds);
@@ -156,14 +155,14 @@ public class MaySXBoScript : MonoBehaviour {
 		}
 		// Refreshes the board only while it is showing this machine (type 3).
 		if(BoardSXScript.mBoardSXScript.type == 3 && BoardSXScript.mBoardSXScript.objMayMoc == gameObject)
-			BoardSXScript.mBoardSXScript.SXQueue(idRun,idWait,2);
+			BoardSXScript.mBoardSXScript.SXQueue(idRun,idWait,(int)MainCameraScript.ETYPE.BUTTER);
 	}
 	
 	public void updateWait(int pos)//cap nhat slot chay
 	{
 		idWait[pos] = -1;
 		if(BoardSXScript.mBoardSXScript.type == 3)
-			BoardSXScript.mBoardSXScript.SXQueue(idRun,idWait,2);
+			BoardSXScript.mBoardSXScript.SXQueue(idRun,idWait,(int)MainCameraScript.ETYPE.BUTTER);
 	}
 	
 	void setThuHoach()//dat lai san pham da che bien
@@ -229,7 +228,7 @@ public class MaySXBoScript : MonoBehaviour {
 			}
 		}
 			
-		BoardSXScript.mBoardSXScript.SXQueue(idRun,idWait,2);
+		BoardSXScript.mBoardSXScript.SXQueue(idRun,idWait,(int)MainCameraScript.ETYPE.BUTTER);
 		}
 	}
 	
@@ -504,7 +503,7 @@ public class MaySXBoScript : MonoBehaviour {
 		isAdd = false;
 		// Charges the fixed machine price when placement is confirmed, and registers the machine
 		// in ListMayBo.
-		MainCameraScript.Instance.COIN -= ThuHoachScript.ListThuHoach.PriceMayMoc[2];
+		MainCameraScript.Instance.COIN -= ThuHoachScript.ListThuHoach.PriceMayMoc[(int)MainCameraScript.ETYPE.BUTTER];
 		barScript.mBar.updateValue();
 		ListMayBo.ListMay.Add(gameObject);
 	}
@@ -550,8 +549,8 @@ public class MaySXBoScript : MonoBehaviour {
 			
 			BoardSXScript.mBoardSXScript.SXBo();
 			BoardSXScript.mBoardSXScript.objMayMoc = gameObject;
-			BoardSXScript.mBoardSXScript.SXQueue(idRun,idWait,2);
-			FastFinishScript.mFinish.setObj(gameObject,2);
+			BoardSXScript.mBoardSXScript.SXQueue(idRun,idWait,(int)MainCameraScript.ETYPE.BUTTER);
+			FastFinishScript.mFinish.setObj(gameObject,(int)MainCameraScript.ETYPE.BUTTER);
 			BoardSXScript.mBoardSXScript.gameObject.SetActive(true);
 			// Places the board to the right of and below the machine.
 			BoardSXScript.mBoardSXScript.transform.localPosition = transform.localPosition + new Vector3(5f,-1.5f,0f);

@@ -63,8 +63,6 @@ public class MaySXDuong : MonoBehaviour {
             idRun = int.Parse(sArr[0]);
             if (idRun >= 0)
             {
-                // Animator is fetched again here because SetData can run before Start has assigned
-                // mAni.
                 mAni = transform.GetComponent<Animator>();
                 mAni.SetBool("isRun", true);
             }
@@ -166,14 +164,14 @@ public class MaySXDuong : MonoBehaviour {
 		}
 		// Refresh the production board only if it is currently showing this sugar machine.
 		if (BoardSXScript.mBoardSXScript.type == (int)BoardSXScript.TYPE.MAY_DUONG && BoardSXScript.mBoardSXScript.objMayMoc == gameObject) {
-			BoardSXScript.mBoardSXScript.SXQueue (idRun, idWait, 3);
+			BoardSXScript.mBoardSXScript.SXQueue (idRun, idWait, (int)MainCameraScript.ETYPE.SUGAR);
 		}
 	}
 
 	public void updateWait(int pos) {
 		idWait [pos] = -1;
 		if (BoardSXScript.mBoardSXScript.type == (int)BoardSXScript.TYPE.MAY_DUONG) {
-			BoardSXScript.mBoardSXScript.SXQueue (idRun, idWait, 3);
+			BoardSXScript.mBoardSXScript.SXQueue (idRun, idWait, (int)MainCameraScript.ETYPE.SUGAR);
 		}
 	}
 
@@ -223,14 +221,14 @@ public class MaySXDuong : MonoBehaviour {
 					}
 				}
 			}
-			BoardSXScript.mBoardSXScript.SXQueue (idRun, idWait, 3);
+			BoardSXScript.mBoardSXScript.SXQueue (idRun, idWait, (int)MainCameraScript.ETYPE.SUGAR);
 		}
 	}
 
 	/// <summary>
 	/// Check3, Check2, Check1 and Check share one pattern and differ only in which slot they fill:
 	/// products 0 and 1 cost 3 raw crop, product 2 costs 4, taken from stock slot 3 and from SLK1
-	/// together so both counts stay equal.
+	/// together so the granary total stays in step with the stock.
 	/// </summary>
 	public void Check3(int id) {
 		switch (id) {
@@ -451,16 +449,16 @@ public class MaySXDuong : MonoBehaviour {
 	/// </summary>
 	public void setAdd() {
 		isAdd = false;
-        MainCameraScript.Instance.COIN -= ThuHoachScript.ListThuHoach.PriceMayMoc[3];
+        MainCameraScript.Instance.COIN -= ThuHoachScript.ListThuHoach.PriceMayMoc[(int)MainCameraScript.ETYPE.SUGAR];
         barScript.mBar.updateValue ();
-		ListMayDuong.ListMay.Add(this.transform.gameObject);
+		ListMayDuong.ListMay.Add(this.gameObject);
 	}
 
 	public void Click() {
 		if (!isAdd) {
 			for (int i = 0; i < thuhoach.Length; i++) {
 				if (thuhoach [i] > 0) {
-					// Each product is moved only if its whole count fits in the sugar storage
+					// Each product is moved only if its whole count fits in the storage
 					// capacity (NUMK2 * 50); otherwise it stays on the machine and other products
 					// are still tried.
 					if (thuhoach [i] + MainCameraScript.Instance.SLK2 <= MainCameraScript.Instance.NUMK2 * 50) {
@@ -480,15 +478,15 @@ public class MaySXDuong : MonoBehaviour {
 				}
 			}
             MainCameraScript.isBoardSX = false;
-            BoardSXScript.mBoardSXScript.transform.gameObject.SetActive(true);
+            BoardSXScript.mBoardSXScript.gameObject.SetActive(true);
 			BoardSXScript.mBoardSXScript.type = (int)BoardSXScript.TYPE.MAY_DUONG;
 			BoardSXScript.mBoardSXScript.SXDuong ();
 			// The board keeps a reference to this machine so its queue buttons act on it.
-			BoardSXScript.mBoardSXScript.objMayMoc = this.transform.gameObject;
-			BoardSXScript.mBoardSXScript.SXQueue (idRun, idWait, 3);
+			BoardSXScript.mBoardSXScript.objMayMoc = this.gameObject;
+			BoardSXScript.mBoardSXScript.SXQueue (idRun, idWait, (int)MainCameraScript.ETYPE.SUGAR);
 
-			FastFinishScript.mFinish.setObj (this.transform.gameObject, (int)MainCameraScript.ETYPE.SUGAR);
-            BoardSXScript.mBoardSXScript.transform.gameObject.SetActive(true);
+			FastFinishScript.mFinish.setObj (this.gameObject, (int)MainCameraScript.ETYPE.SUGAR);
+            BoardSXScript.mBoardSXScript.gameObject.SetActive(true);
 			BoardSXScript.mBoardSXScript.transform.localPosition = this.transform.localPosition + new Vector3 (5f, -1.5f, 0);
             // Set last so AddItem accepts items only after the board is bound to this machine.
             isClick = true;

@@ -118,14 +118,14 @@ public class MayTronTAScript : MonoBehaviour {
 			mAni.SetBool("isRun",false);
 		}
 		if (BoardSXScript.mBoardSXScript.type == (int)BoardSXScript.TYPE.THUC_AN && BoardSXScript.mBoardSXScript.objMayMoc == gameObject){
-			BoardSXScript.mBoardSXScript.SXQueue(idRun,idWait,0);
+			BoardSXScript.mBoardSXScript.SXQueue(idRun,idWait,(int)MainCameraScript.ETYPE.FEED);
 		}
 	}
 
 	public void updateWait(int pos){
 		idWait[pos] = -1;
 		if (BoardSXScript.mBoardSXScript.type == (int)BoardSXScript.TYPE.THUC_AN){
-			BoardSXScript.mBoardSXScript.SXQueue(idRun,idWait,0);
+			BoardSXScript.mBoardSXScript.SXQueue(idRun,idWait,(int)MainCameraScript.ETYPE.FEED);
 		}
 	}
 
@@ -159,7 +159,7 @@ public class MayTronTAScript : MonoBehaviour {
 					idWait[pos] = id;
 				}
 			}
-			BoardSXScript.mBoardSXScript.SXQueue(idRun,idWait,0);
+			BoardSXScript.mBoardSXScript.SXQueue(idRun,idWait,(int)MainCameraScript.ETYPE.FEED);
 			// Guide: once the first feed is being made, the arrow leaves the mill for the pen.
 			if (MainCameraScript.IsFirst && MainCameraScript.HDShop && idRun>=0){
 				MainCameraScript.HDShop = false;
@@ -196,7 +196,7 @@ public class MayTronTAScript : MonoBehaviour {
 	/// </summary>
 	public void setAdd(){
 		isAdd = false;
-		MainCameraScript.Instance.COIN -= ThuHoachScript.ListThuHoach.PriceMayMoc[0];
+		MainCameraScript.Instance.COIN -= ThuHoachScript.ListThuHoach.PriceMayMoc[(int)MainCameraScript.ETYPE.FEED];
 		barScript.mBar.updateValue();
 		ListMayTronTA.ListMay.Add(gameObject);
 	}
@@ -229,11 +229,11 @@ public class MayTronTAScript : MonoBehaviour {
 		MainCameraScript.isBoardSX = false;
 		BoardSXScript.mBoardSXScript.SXThucAn ();
 		BoardSXScript.mBoardSXScript.type = (int)BoardSXScript.TYPE.THUC_AN;
-        BoardSXScript.mBoardSXScript.transform.gameObject.SetActive(true);
+        BoardSXScript.mBoardSXScript.gameObject.SetActive(true);
 		BoardSXScript.mBoardSXScript.transform.localPosition = this.transform.localPosition + new Vector3 (5f, -1.5f, 0);
-		BoardSXScript.mBoardSXScript.objMayMoc = transform.gameObject;
-		BoardSXScript.mBoardSXScript.SXQueue(idRun,idWait,0);
-		FastFinishScript.mFinish.setObj(transform.gameObject,0);
+		BoardSXScript.mBoardSXScript.objMayMoc = gameObject;
+		BoardSXScript.mBoardSXScript.SXQueue(idRun,idWait,(int)MainCameraScript.ETYPE.FEED);
+		FastFinishScript.mFinish.setObj(gameObject,(int)MainCameraScript.ETYPE.FEED);
 		isClick = true;
 	}
 

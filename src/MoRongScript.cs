@@ -35,31 +35,31 @@ public class MoRongScript : MonoBehaviour
 		MainCameraScript.Instance.RUBI -= 5;
 		switch (this.type)
 		{
-		case 0:
+		case (int)MainCameraScript.ETYPE.FEED:
 			this.objGame.GetComponent<MayTronTAScript>().updateWait(System.Array.IndexOf(this.objGame.GetComponent<MayTronTAScript>().idWait, -2));
 			break;
-		case 1:
+		case (int)MainCameraScript.ETYPE.BREAD:
 			this.objGame.GetComponent<MaySXBanhMyScript>().updateWait(System.Array.IndexOf(this.objGame.GetComponent<MaySXBanhMyScript>().idWait, -2));
 			break;
-		case 2:
+		case (int)MainCameraScript.ETYPE.BUTTER:
 			this.objGame.GetComponent<MaySXBoScript>().updateWait(System.Array.IndexOf(this.objGame.GetComponent<MaySXBoScript>().idWait, -2));
 			break;
-		case 3:
+		case (int)MainCameraScript.ETYPE.SUGAR:
 			this.objGame.GetComponent<MaySXDuong>().updateWait(System.Array.IndexOf(this.objGame.GetComponent<MaySXDuong>().idWait, -2));
 			break;
-		case 4:
+		case (int)MainCameraScript.ETYPE.CAKE:
 			this.objGame.GetComponent<MaySXBanhNgotScript>().updateWait(System.Array.IndexOf(this.objGame.GetComponent<MaySXBanhNgotScript>().idWait, -2));
 			break;
-		case 5:
+		case (int)MainCameraScript.ETYPE.POPCORN:
 			this.objGame.GetComponent<MaySXBapRangScript>().updateWait(System.Array.IndexOf(this.objGame.GetComponent<MaySXBapRangScript>().idWait, -2));
 			break;
-		case 6:
+		case (int)MainCameraScript.ETYPE.WOOL:
 			this.objGame.GetComponent<MaySXAoLenScript>().updateWait(System.Array.IndexOf(this.objGame.GetComponent<MaySXAoLenScript>().idWait, -2));
 			break;
 		}
 		barScript.mBar.updateValue();
 		// Keeps the production board open, as FastFinishScript does.
 		MainCameraScript.isBoardSX = false;
-		BoardSXScript.mBoardSXScript.transform.gameObject.SetActive(true);
+		BoardSXScript.mBoardSXScript.gameObject.SetActive(true);
 	}
 }
