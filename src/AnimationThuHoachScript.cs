@@ -25,9 +25,9 @@ public class AnimationThuHoachScript : MonoBehaviour
 	/// <summary>
 	/// Count of running K1 notices; kho1 hides only when it falls back to zero.
 	/// </summary>
-	private int _dHienThiDongThongBao;
+	private int _dHienThiDongThongBaoK1;
 
-	private int _dHienThiDongThongBao1;
+	private int _dHienThiDongThongBaoK2;
 
 	private void Awake()
 	{
@@ -46,23 +46,23 @@ public class AnimationThuHoachScript : MonoBehaviour
 
 	public void setStar(Vector3 spos, int sl)
 	{
-		GameObject gameObject = UnityEngine.Object.Instantiate(this.itemPrf, spos, Quaternion.identity) as GameObject;
-		gameObject.GetComponent<MoveFollowCurve>().setPosStar(spos, this.endStar.transform.position, sl);
-		gameObject.transform.parent = base.transform;
+		GameObject item = UnityEngine.Object.Instantiate(this.itemPrf, spos, Quaternion.identity) as GameObject;
+		item.GetComponent<MoveFollowCurve>().setPosStar(spos, this.endStar.transform.position, sl);
+		item.transform.parent = base.transform;
 	}
 
 	public void setRubi(Vector3 spos, int sl)
 	{
-		GameObject gameObject = UnityEngine.Object.Instantiate(this.itemPrf, spos, Quaternion.identity) as GameObject;
-		gameObject.GetComponent<MoveFollowCurve>().setPosRubi(spos, this.endKC.transform.position, sl);
-		gameObject.transform.parent = base.transform;
+		GameObject item = UnityEngine.Object.Instantiate(this.itemPrf, spos, Quaternion.identity) as GameObject;
+		item.GetComponent<MoveFollowCurve>().setPosRubi(spos, this.endKC.transform.position, sl);
+		item.transform.parent = base.transform;
 	}
 
 	public void setCoin(Vector3 spos, int sl)
 	{
-		GameObject gameObject = UnityEngine.Object.Instantiate(this.itemPrf, spos, Quaternion.identity) as GameObject;
-		gameObject.GetComponent<MoveFollowCurve>().setPosCoin(spos, this.endCoin.transform.position, sl);
-		gameObject.transform.parent = base.transform;
+		GameObject item = UnityEngine.Object.Instantiate(this.itemPrf, spos, Quaternion.identity) as GameObject;
+		item.GetComponent<MoveFollowCurve>().setPosCoin(spos, this.endCoin.transform.position, sl);
+		item.transform.parent = base.transform;
 	}
 
 	/// <summary>
@@ -78,26 +78,26 @@ public class AnimationThuHoachScript : MonoBehaviour
 		{
 			base.StartCoroutine(this.HienDongThongBaoK2());
 		}
-		GameObject gameObject = UnityEngine.Object.Instantiate(this.itemPrf, spos, Quaternion.identity) as GameObject;
-		gameObject.GetComponent<MoveFollowCurve>().setPosTH(spos, this.kho1.transform.position, img, sl);
-		gameObject.transform.parent = base.transform;
+		GameObject item = UnityEngine.Object.Instantiate(this.itemPrf, spos, Quaternion.identity) as GameObject;
+		item.GetComponent<MoveFollowCurve>().setPosTH(spos, this.kho1.transform.position, img, sl);
+		item.transform.parent = base.transform;
 	}
 
 	private IEnumerator HienDongThongBaoK1()
 	{
 		// The first K1 notice hides kho2 and resets its counter, so only one notice shows at a
 		// time.
-		if (this._dHienThiDongThongBao == 0)
+		if (this._dHienThiDongThongBaoK1 == 0)
 		{
 			this.kho1.SetActive(true);
 			this.kho2.SetActive(false);
-			this._dHienThiDongThongBao1 = 0;
+			this._dHienThiDongThongBaoK2 = 0;
 		}
-		this._dHienThiDongThongBao++;
+		this._dHienThiDongThongBaoK1++;
 		// Each call keeps the notice up for 3 seconds after the latest overlapping call.
 		yield return new WaitForSeconds(3f);
-		if (this._dHienThiDongThongBao > 0) this._dHienThiDongThongBao--;
-		if (this._dHienThiDongThongBao == 0)
+		if (this._dHienThiDongThongBaoK1 > 0) this._dHienThiDongThongBaoK1--;
+		if (this._dHienThiDongThongBaoK1 == 0)
 		{
 			this.kho1.SetActive(false);
 		}
@@ -106,17 +106,17 @@ public class AnimationThuHoachScript : MonoBehaviour
 
 	private IEnumerator HienDongThongBaoK2()
 	{
-		if (this._dHienThiDongThongBao1 == 0)
+		if (this._dHienThiDongThongBaoK2 == 0)
 		{
 			this.kho2.SetActive(true);
 			this.kho1.SetActive(false);
 			// Resetting the K1 counter: a K1 coroutine still waiting then leaves it at 0.
-			this._dHienThiDongThongBao = 0;
+			this._dHienThiDongThongBaoK1 = 0;
 		}
-		this._dHienThiDongThongBao1++;
+		this._dHienThiDongThongBaoK2++;
 		yield return new WaitForSeconds(3f);
-		if (this._dHienThiDongThongBao1 > 0) this._dHienThiDongThongBao1--;
-		if (this._dHienThiDongThongBao1 == 0)
+		if (this._dHienThiDongThongBaoK2 > 0) this._dHienThiDongThongBaoK2--;
+		if (this._dHienThiDongThongBaoK2 == 0)
 		{
 			this.kho2.SetActive(false);
 		}

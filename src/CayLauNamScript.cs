@@ -37,13 +37,13 @@ public class CayLauNamScript : MonoBehaviour
 		{
 			// Seconds since planting, measured on the same Unix epoch base that TimePlant is
 			// stored in.
-			double nowTime = (System.DateTime.UtcNow - MainCameraScript.Jan1st1970).TotalSeconds - TimePlant;
-			if(nowTime >= time)
+			double elapsed = (System.DateTime.UtcNow - MainCameraScript.Jan1st1970).TotalSeconds - TimePlant;
+			if(elapsed >= time)
 			{
 				isHarv = true;
 				transform.GetComponent<SpriteRenderer>().sprite = listSprite[2];
 			}
-			else if(nowTime >= time/2) transform.GetComponent<SpriteRenderer>().sprite = listSprite[1]; 
+			else if(elapsed >= time/2) transform.GetComponent<SpriteRenderer>().sprite = listSprite[1]; 
 			else transform.GetComponent<SpriteRenderer>().sprite = listSprite[0];
 		}else {transform.GetComponent<SpriteRenderer>().sprite = listSprite[2];}
 	}
@@ -68,14 +68,14 @@ public class CayLauNamScript : MonoBehaviour
 	{
 		isAdd = false;
 		Bottom.GetComponent<ChuongScript>().isAddNew= false;
-		string[] tam1 = item.Split('#');
-		string[] tam2 =tam1[1].Split(':');
+		string[] fields = item.Split('#');
+		string[] xyz =fields[1].Split(':');
 		// float.Parse and double.Parse use the current culture, so the data must be read under the
 		// same culture it was written with.
-		transform.position = new Vector3(float.Parse(tam2[0]),float.Parse(tam2[1]),float.Parse(tam2[2]));
-		num = int.Parse(tam1[2]);
-		TimePlant = double.Parse(tam1[3]);
-		if(tam1[4] == "1") isHarv = true;		
+		transform.position = new Vector3(float.Parse(xyz[0]),float.Parse(xyz[1]),float.Parse(xyz[2]));
+		num = int.Parse(fields[2]);
+		TimePlant = double.Parse(fields[3]);
+		if(fields[4] == "1") isHarv = true;		
 	}
 	public void setAdd()
 	{
@@ -149,8 +149,8 @@ public class CayLauNamScript : MonoBehaviour
 			MainCameraScript.MoveItem = false;
 			// Depth follows height: with y = 7.7 z becomes 1, so trees lower on screen are drawn
 			// in front.
-			float pos = transform.position.y/7.7f;
-			transform.position += new Vector3(0,0, pos - transform.position.z);
+			float z = transform.position.y/7.7f;
+			transform.position += new Vector3(0,0, z - transform.position.z);
 			transform.GetComponentInChildren<ChuongScript>().CayLauNamUp();
 			isAdd = false;
 		}

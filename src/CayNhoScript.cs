@@ -9,8 +9,8 @@ public class CayNhoScript : MonoBehaviour
 	void Start () 
 	{
 		// Adds y/7.7 to z so that lower trees draw in front.
-		float pos = transform.position.y/7.7f;
-		this.gameObject.transform.position += new Vector3(0,0, pos);
+		float z = transform.position.y/7.7f;
+		transform.position += new Vector3(0,0, z);
 	}
 	
 	// Update is called once per frame
@@ -45,7 +45,7 @@ public class CayNhoScript : MonoBehaviour
 				temp.transform.parent = transform;
 				// Gives the axe the trunk's sorting order so it draws on the same layer as the
 				// tree.
-				temp.transform.GetChild(0).gameObject.renderer.sortingOrder = Than.renderer.sortingOrder;
+				temp.transform.GetChild(0).renderer.sortingOrder = Than.renderer.sortingOrder;
 				Cua1 = temp;
 				Cua1.transform.parent= transform;
 				aniCua  = Cua1.GetComponentInChildren<Animator>();
@@ -59,7 +59,7 @@ public class CayNhoScript : MonoBehaviour
 				GameObject temp = Instantiate(Riu, transform.position + new Vector3(0,-0.65f,0), Quaternion.identity) as GameObject;
 				temp.transform.parent = transform;
 				
-				temp.transform.GetChild(0).gameObject.renderer.sortingOrder = Than.renderer.sortingOrder;
+				temp.transform.GetChild(0).renderer.sortingOrder = Than.renderer.sortingOrder;
 				Cua1 = temp;
 				Cua1.transform.parent= transform;
 				aniCua  = Cua1.GetComponentInChildren<Animator>();

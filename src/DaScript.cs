@@ -5,8 +5,8 @@ public class DaScript : MonoBehaviour {
 	void Start () {
 		// Depth comes from height: objects placed higher sit further back, so lower ones draw in
 		// front. At y = 7.7, z grows by 1.
-		float y = transform.position.y / 7.7f;
-		gameObject.transform.position += new UnityEngine.Vector3 (0, 0, y);
+		float z = transform.position.y / 7.7f;
+		transform.position += new UnityEngine.Vector3 (0, 0, z);
 	}
 	
 	// Update is called once per frame

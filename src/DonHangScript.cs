@@ -144,7 +144,7 @@ public class DonHangScript : MonoBehaviour {
 		
 		Coin.GetComponent<UILabel>().text = coin.ToString();
 		// The star count is picked again on every display, from coin/2 up to coin - 1. If coin is
-		// 0 or 1 the range is empty and Range returns its lower bound.
+		// 0 the range is empty and Range returns its lower bound.
 		star = UnityEngine.Random.Range(coin/2,coin);
 		Star.GetComponent<UILabel>().text = star.ToString();
 		checkEnough();
@@ -309,7 +309,7 @@ public class DonHangScript : MonoBehaviour {
 	/// Categories below 3 take an index up to DonHang[t]; higher ones take 0-2, except 8, which
 	/// takes 0-1. The amount is 1-9.
 	/// </summary>
-	public int[] RandomValue1(int t){
+	public int[] RandomValue(int t){
 		int[] v = new int[]{-1,-1,-1};
 
 		if(t != -1){
@@ -333,12 +333,12 @@ public class DonHangScript : MonoBehaviour {
 	}
 	public void setValue(int sl){
 		RandomType(sl);
-		value1 = RandomValue1(type[0]);
-		value2 = RandomValue1(type[1]);
-		value3 = RandomValue1(type[2]);
-		value4 = RandomValue1(type[3]);
-		value5 = RandomValue1(type[4]);
-		value6 = RandomValue1(type[5]);
+		value1 = RandomValue(type[0]);
+		value2 = RandomValue(type[1]);
+		value3 = RandomValue(type[2]);
+		value4 = RandomValue(type[3]);
+		value5 = RandomValue(type[4]);
+		value6 = RandomValue(type[5]);
 		CheckValue();
 		// The order is worth the items it kept, repeats removed.
 		coin = 0;

@@ -22,32 +22,32 @@ public class GameInfor : MonoBehaviour
 
 	public void UpdateImage()
 	{
-		// The argument is passed but WaitAndPrint never reads it; there is no delay.
-		base.StartCoroutine(this.WaitAndPrint(2f));
+		// The argument is passed but LoadImage never reads it; there is no delay.
+		base.StartCoroutine(this.LoadImage(2f));
 	}
 
-	private IEnumerator WaitAndPrint(float f)
+	private IEnumerator LoadImage(float f)
 	{
 		WWW www = new WWW(this.ImageGame);
 		yield return www;
 		// The sprite takes the full downloaded texture, pivoted at its centre.
-		this.Render.sprite = Sprite.Create(www.texture, new Rect(0f, 0f, (float)www.texture.width, (float)www.texture.height), new Vector2(0.5f, 0.5f));
+		this.Render.sprite = Sprite.Create(www.texture, new Rect(0f, 0f, www.texture.width, www.texture.height), new Vector2(0.5f, 0.5f));
 		www.Dispose();
 		if (Application.platform == RuntimePlatform.Android)
 		{
-			base.gameObject.transform.localScale = new Vector3(1.4f, 1.6f);
+			base.transform.localScale = new Vector3(1.4f, 1.6f);
 		}
 		else if (Application.platform == RuntimePlatform.WP8Player)
 		{
-			base.gameObject.transform.localScale = new Vector3(1.8f, 2f);
+			base.transform.localScale = new Vector3(1.8f, 2f);
 		}
 		else if (Application.platform == RuntimePlatform.IPhonePlayer)
 		{
-			base.gameObject.transform.localScale = new Vector3(1.4f, 1.6f);
+			base.transform.localScale = new Vector3(1.4f, 1.6f);
 		}
 		else
 		{
-			base.gameObject.transform.localScale = new Vector3(1.8f, 2f);
+			base.transform.localScale = new Vector3(1.8f, 2f);
 		}
 		// The collider is added only after the image arrives, so OnMouseDown cannot fire on an
 		// empty slot.

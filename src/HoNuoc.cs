@@ -5,8 +5,8 @@ public class HoNuoc : MonoBehaviour
 	private void Start()
 	{
 		// Same depth rule as the rocks: z grows by y / 7.7.
-		float num = this.transform.position.y / 7.7f;
-		base.gameObject.transform.position += new Vector3(0f, 0f, num);
+		float z = this.transform.position.y / 7.7f;
+		base.transform.position += new Vector3(0f, 0f, z);
 	}
 
 	private void Update()
@@ -17,9 +17,9 @@ public class HoNuoc : MonoBehaviour
 	{
 		if (MainCameraScript.isClick && !MainCameraScript.isMove && !MainCameraScript.IsFirst)
 		{
-			// Unlike the rock, this also clears isBoardTH before opening the board.
+			// Unlike the small rock (DaNhoScript), this also clears isBoardTH before opening the board.
 			MainCameraScript.isBoardTH = false;
-			BoardTHScript.mBoardTH.transform.gameObject.SetActive(true);
+			BoardTHScript.mBoardTH.gameObject.SetActive(true);
 			BoardTHScript.mBoardTH.transform.localPosition = this.transform.localPosition + new Vector3(-0.7f, -0.2f, 0f);
 			BoardTHScript.mBoardTH.PhaHoNuoc(base.gameObject);
 		}

@@ -72,33 +72,33 @@ public class ItemScript : MonoBehaviour {
 			return;
 		}
 		ShopScript.mShop.SetOnBoardOut();
-		GameObject k = Instantiate(obj, new Vector3(Camera.main.transform.position.x, Camera.main.transform.position.y, 0), Quaternion.identity) as GameObject;
+		GameObject newObj = Instantiate(obj, new Vector3(Camera.main.transform.position.x, Camera.main.transform.position.y, 0), Quaternion.identity) as GameObject;
 		switch(type){
 		case "chuong":
 			// Entry 0 is the soil plot; the others are pens, which start empty.
 			if (id == 0){
-				k.GetComponent<DatScript>().SetData(string.Empty);
+				newObj.GetComponent<DatScript>().SetData(string.Empty);
 			}
 			break;
 		case "maymoc":
 			switch(id){
-			case 0: k.GetComponent<MayTronTAScript>().SetData(string.Empty); break;
-			case 1: k.GetComponent<MaySXBanhMyScript>().SetData(string.Empty); break;
-			case 2: k.GetComponent<MaySXBoScript>().SetData(string.Empty); break;
-			case 3: k.GetComponent<MaySXDuong>().SetData(string.Empty); break;
-			case 4: k.GetComponent<MaySXBanhNgotScript>().SetData(string.Empty); break;
-			case 5: k.GetComponent<MaySXBapRangScript>().SetData(string.Empty); break;
-			case 6: k.GetComponent<MaySXAoLenScript>().SetData(string.Empty); break;
+			case 0: newObj.GetComponent<MayTronTAScript>().SetData(string.Empty); break;
+			case 1: newObj.GetComponent<MaySXBanhMyScript>().SetData(string.Empty); break;
+			case 2: newObj.GetComponent<MaySXBoScript>().SetData(string.Empty); break;
+			case 3: newObj.GetComponent<MaySXDuong>().SetData(string.Empty); break;
+			case 4: newObj.GetComponent<MaySXBanhNgotScript>().SetData(string.Empty); break;
+			case 5: newObj.GetComponent<MaySXBapRangScript>().SetData(string.Empty); break;
+			case 6: newObj.GetComponent<MaySXAoLenScript>().SetData(string.Empty); break;
 			}
 			break;
 		case "caytrong":
 			// The new tree starts growing now.
-			k.GetComponent<CayLauNamScript>().TimePlant = (DateTime.UtcNow - MainCameraScript.Jan1st1970).TotalSeconds;
+			newObj.GetComponent<CayLauNamScript>().TimePlant = (DateTime.UtcNow - MainCameraScript.Jan1st1970).TotalSeconds;
 			break;
 		}
 		// Guide: the arrow shows the new mill, to be dragged to a free place.
 		if (MainCameraScript.IsFirst){
-			ArrowScript.mArrow.SetPos(k.transform.position+new Vector3(0,0.74f,0));
+			ArrowScript.mArrow.SetPos(newObj.transform.position+new Vector3(0,0.74f,0));
 		}
 	}
 }

@@ -42,11 +42,11 @@ public class OpenKho1Script : MonoBehaviour
 		float tzz=transform.position.y/7.7f;
 		transform.position+=new Vector3(0,0,tzz-transform.position.z);
 
-		string temp=PlayerPrefs.GetString("Kho1");
+		string saved=PlayerPrefs.GetString("Kho1");
 		// A saved position replaces the computed one, including its z.
-		if(temp!=null&&temp!=string.Empty)
+		if(saved!=null&&saved!=string.Empty)
 		{
-			string[] st=temp.Split(':');
+			string[] st=saved.Split(':');
 			transform.position=new Vector3(float.Parse(st[0]),float.Parse(st[1]),float.Parse(st[2]));
 		}
 	}

@@ -40,10 +40,10 @@ public class OpenKho2Script : MonoBehaviour
 		float tzz=transform.position.y/7.7f;
 		transform.position+=new Vector3(0,0,tzz-transform.position.z);
 		
-		string temp=PlayerPrefs.GetString("Kho2");
-		if(temp!=null&&temp!=string.Empty)
+		string saved=PlayerPrefs.GetString("Kho2");
+		if(saved!=null&&saved!=string.Empty)
 		{
-			string[] st=temp.Split(':');
+			string[] st=saved.Split(':');
 			transform.position=new Vector3(float.Parse(st[0]),float.Parse(st[1]),float.Parse(st[2]));
 		}
 	}
