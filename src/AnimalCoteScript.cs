@@ -137,27 +137,27 @@ public class AnimalCoteScript : MonoBehaviour
     public void setDefault()
     {
         // Slot 5 switches layer only when NumAni is 5; with a limit of 4 it keeps its layer.
-        bg.transform.renderer.sortingLayerName="Default";
-        item1.transform.renderer.sortingLayerName="Default";
-        item2.transform.renderer.sortingLayerName="Default";
-        item3.transform.renderer.sortingLayerName="Default";
-        item4.transform.renderer.sortingLayerName="Default";
+        bg.renderer.sortingLayerName="Default";
+        item1.renderer.sortingLayerName="Default";
+        item2.renderer.sortingLayerName="Default";
+        item3.renderer.sortingLayerName="Default";
+        item4.renderer.sortingLayerName="Default";
         if(NumAni==5)
         {
-            item5.transform.renderer.sortingLayerName="Default";
+            item5.renderer.sortingLayerName="Default";
         }
     }
     
     public void setBegin()
     {
-        bg.transform.renderer.sortingLayerName=bgLayer;
-        item1.transform.renderer.sortingLayerName=bgLayer;
-        item2.transform.renderer.sortingLayerName=bgLayer;
-        item3.transform.renderer.sortingLayerName=bgLayer;
-        item4.transform.renderer.sortingLayerName=bgLayer;
+        bg.renderer.sortingLayerName=bgLayer;
+        item1.renderer.sortingLayerName=bgLayer;
+        item2.renderer.sortingLayerName=bgLayer;
+        item3.renderer.sortingLayerName=bgLayer;
+        item4.renderer.sortingLayerName=bgLayer;
         if(NumAni==5)
         {
-            item5.transform.renderer.sortingLayerName=bgLayer;
+            item5.renderer.sortingLayerName=bgLayer;
         }
     }
 	
@@ -169,7 +169,7 @@ public class AnimalCoteScript : MonoBehaviour
 		isAdd=false;
 		MainCameraScript.Instance.COIN-=ThuHoachScript.ListThuHoach.PriceCote[ID+1];
 		barScript.mBar.updateValue();
-		ListAnimalCoteScript.ListMay.Add(transform.gameObject);
+		ListAnimalCoteScript.ListMay.Add(gameObject);
 	}
     
     public void addAni()

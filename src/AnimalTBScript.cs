@@ -19,12 +19,12 @@ public class AnimalTBScript : MonoBehaviour {
 	}
 	public void setSanPham()
 	{
-		transform.gameObject.SetActive(true);
+		gameObject.SetActive(true);
 		ThucAn.SetActive(false);
 		SanPham.SetActive(true);
 	}
 	public void setInVisible()
 	{
-		transform.gameObject.SetActive(false);
+		gameObject.SetActive(false);
 	}
 }

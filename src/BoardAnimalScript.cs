@@ -31,7 +31,7 @@ public class BoardAnimalScript : MonoBehaviour {
 	public void setTh(int id){
 		Destroy(ThucAn);
 		MainCameraScript.isBoardAni = false;
-		transform.gameObject.SetActive (true);
+		gameObject.SetActive (true);
 		GameObject t = Instantiate (ThuHoachScript.ListThuHoach.ThucAns [id], ThucAn.transform.position, Quaternion.identity) as GameObject;
 		t.GetComponentInChildren<TextMesh> ().text = KhoScript.mKho.ThucAns [id].ToString ();
 		t.transform.parent = transform;

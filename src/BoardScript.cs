@@ -72,13 +72,12 @@ public class BoardScript : MonoBehaviour {
 
 	private void RCreateItem(int index){
 		Item item = Items [index];
-		foreach (Transform child in item.gameObject.transform) {
+		foreach (Transform child in item.transform) {
 			Destroy (child.gameObject);
 		}
-		GameObject newItemChild = Instantiate (Sprites[item.Type], item.gameObject.transform.position,Quaternion.identity) as GameObject;
-		newItemChild.transform.parent = item.gameObject.transform;
-		Item item2 = item.gameObject.GetComponent<Item>();
-		item2.ItemChild = newItemChild;
+		GameObject newItemChild = Instantiate (Sprites[item.Type], item.transform.position,Quaternion.identity) as GameObject;
+		newItemChild.transform.parent = item.transform;
+		item.ItemChild = newItemChild;
 	}
 
 	/// <summary>
@@ -107,8 +106,7 @@ public class BoardScript : MonoBehaviour {
 				}
 				if(i <= NumRow - 3){
 					int count = 1;
-					// The bound uses NumCol, which only matches rows while the grid is square.
-					for(int k = i+1;k < NumCol;k++){
+					for(int k = i+1;k < NumRow;k++){
 						if(Items[i * NumCol + j].Type == Items[k * NumCol + j].Type){
 							count++;
 						}

@@ -31,7 +31,7 @@ public class ChuongScript : MonoBehaviour
 		// A collider tagged "bottom" sits on a child object, so the item that actually moves is
 		// its parent.
 		if (gameObject.tag=="bottom"){
-			parent=gameObject.transform.parent.gameObject;
+			parent=transform.parent.gameObject;
 		}
 		else{
 			parent=gameObject;
@@ -60,7 +60,7 @@ public class ChuongScript : MonoBehaviour
 			
 			// Comparing a GameObject to a Collider2D is always unequal, so the overlap flag
 			// depends only on the tags.
-			if ((gameObject.transform.gameObject!=col)&& col.tag!="cote" &&  gameObject.transform.gameObject.tag!="animal"){
+			if ((gameObject!=col)&& col.tag!="cote" &&  gameObject.tag!="animal"){
 				isVaCham=false;
 			}
 			
@@ -68,11 +68,11 @@ public class ChuongScript : MonoBehaviour
 		}
 		// An animal only counts as touching a cote whose ID matches its own. Here isVaCham means
 		// "over its cote", which is the reverse of its meaning for buildings.
-		if (parent.gameObject.tag=="animal")
+		if (parent.tag=="animal")
 		{
-			if ((gameObject.transform.gameObject!=col)&& col.tag=="cote" )
+			if ((gameObject!=col)&& col.tag=="cote" )
 			{
-				if ((gameObject.transform.GetComponent<AnimalScript>().ID==col.GetComponent<AnimalCoteScript>().ID)){
+				if ((transform.GetComponent<AnimalScript>().ID==col.GetComponent<AnimalCoteScript>().ID)){
 				isVaCham=false;
 				}
 			}
@@ -86,17 +86,17 @@ public class ChuongScript : MonoBehaviour
 		// touches.
 		if (col.tag=="bottom" || col.tag=="soil"){
 			
-			if ((gameObject.transform.gameObject!=col)&& col.tag!="cote" &&  gameObject.transform.gameObject.tag!="animal"){
+			if ((gameObject!=col)&& col.tag!="cote" &&  gameObject.tag!="animal"){
 				isVaCham=true;
 			}
 		
 		}
 	
-		if (parent.gameObject.tag=="animal")
+		if (parent.tag=="animal")
 		{
-			if ((gameObject.transform.gameObject!=col)&& col.tag=="cote" )
+			if ((gameObject!=col)&& col.tag=="cote" )
 			{
-				if ((gameObject.transform.GetComponent<AnimalScript>().ID==col.GetComponent<AnimalCoteScript>().ID)){
+				if ((transform.GetComponent<AnimalScript>().ID==col.GetComponent<AnimalCoteScript>().ID)){
 					isVaCham=true;
 					// The last matching cote is kept so that OnMouseUp can add the animal to it.
 					colObj=col;
@@ -121,8 +121,8 @@ public class ChuongScript : MonoBehaviour
 						// release it is put back on "background".
 						parent.transform.renderer.sortingLayerName = "Default";
 						foreach (Transform child in parent.transform){
-							if (child.transform.renderer!=null){
-								child.transform.renderer.sortingLayerName = "Default";
+							if (child.renderer!=null){
+								child.renderer.sortingLayerName = "Default";
 							}
 						
 						}
@@ -146,8 +146,8 @@ public class ChuongScript : MonoBehaviour
 				parent.transform.renderer.sortingLayerName="Default";
 				foreach (Transform child in parent.transform){
 					
-					if (child.transform.renderer!=null){
-						child.transform.renderer.sortingLayerName = "Default";
+					if (child.renderer!=null){
+						child.renderer.sortingLayerName = "Default";
 					}
 					
 				}
@@ -167,8 +167,8 @@ public class ChuongScript : MonoBehaviour
 					parent.transform.renderer.sortingLayerName="background";
 					foreach (Transform child in parent.transform){
 							
-							if (child.transform.renderer!=null){
-								child.transform.renderer.sortingLayerName = "background";
+							if (child.renderer!=null){
+								child.renderer.sortingLayerName = "background";
 							}
 							
 						}
@@ -207,8 +207,8 @@ public class ChuongScript : MonoBehaviour
 					
 					foreach (Transform child in parent.transform){
 							
-							if (child.transform.renderer!=null){
-								child.transform.renderer.sortingLayerName = "background";
+							if (child.renderer!=null){
+								child.renderer.sortingLayerName = "background";
 							}
 							
 						}
@@ -241,8 +241,8 @@ public class ChuongScript : MonoBehaviour
 					
 					foreach (Transform child in parent.transform){
 							
-							if (child.transform.renderer!=null){
-								child.transform.renderer.sortingLayerName = "background";
+							if (child.renderer!=null){
+								child.renderer.sortingLayerName = "background";
 							}
 							
 						}
@@ -275,8 +275,8 @@ public class ChuongScript : MonoBehaviour
 					
 					foreach (Transform child in parent.transform){
 							
-							if (child.transform.renderer!=null){
-								child.transform.renderer.sortingLayerName = "background";
+							if (child.renderer!=null){
+								child.renderer.sortingLayerName = "background";
 							}
 							
 						}
@@ -317,8 +317,8 @@ public class ChuongScript : MonoBehaviour
 					
 					foreach (Transform child in parent.transform){
 							
-							if (child.transform.renderer!=null){
-								child.transform.renderer.sortingLayerName = "background";
+							if (child.renderer!=null){
+								child.renderer.sortingLayerName = "background";
 							}
 							
 						}
@@ -351,8 +351,8 @@ public class ChuongScript : MonoBehaviour
 					
 					foreach (Transform child in parent.transform){
 							
-							if (child.transform.renderer!=null){
-								child.transform.renderer.sortingLayerName = "background";
+							if (child.renderer!=null){
+								child.renderer.sortingLayerName = "background";
 							}
 							
 						}
@@ -385,8 +385,8 @@ public class ChuongScript : MonoBehaviour
 					
 					foreach (Transform child in parent.transform){
 							
-							if (child.transform.renderer!=null){
-								child.transform.renderer.sortingLayerName = "background";
+							if (child.renderer!=null){
+								child.renderer.sortingLayerName = "background";
 							}
 							
 						}
@@ -419,8 +419,8 @@ public class ChuongScript : MonoBehaviour
 					
 					foreach (Transform child in parent.transform){
 							
-							if (child.transform.renderer!=null){
-								child.transform.renderer.sortingLayerName = "background";
+							if (child.renderer!=null){
+								child.renderer.sortingLayerName = "background";
 							}
 							
 						}
@@ -453,8 +453,8 @@ public class ChuongScript : MonoBehaviour
 					
 					foreach (Transform child in parent.transform){
 							
-							if (child.transform.renderer!=null){
-								child.transform.renderer.sortingLayerName = "background";
+							if (child.renderer!=null){
+								child.renderer.sortingLayerName = "background";
 							}
 							
 						}
@@ -522,8 +522,8 @@ public class ChuongScript : MonoBehaviour
 			
 					foreach (Transform child in parent.transform){
 							
-							if (child.transform.renderer!=null){
-								child.transform.renderer.sortingLayerName = "background";
+							if (child.renderer!=null){
+								child.renderer.sortingLayerName = "background";
 							}
 							
 						}
@@ -570,8 +570,8 @@ public class ChuongScript : MonoBehaviour
 			
 					foreach (Transform child in parent.transform){
 							
-							if (child.transform.renderer!=null){
-								child.transform.renderer.sortingLayerName = "background";
+							if (child.renderer!=null){
+								child.renderer.sortingLayerName = "background";
 							}
 							
 						}
@@ -605,8 +605,8 @@ public class ChuongScript : MonoBehaviour
 			
 					foreach (Transform child in parent.transform){
 							
-							if (child.transform.renderer!=null){
-								child.transform.renderer.sortingLayerName = "background";
+							if (child.renderer!=null){
+								child.renderer.sortingLayerName = "background";
 							}
 							
 						}

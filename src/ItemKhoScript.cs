@@ -14,12 +14,9 @@ public class ItemKhoScript : MonoBehaviour
 	{
 	}
 
-	/// <summary>
-	/// sl is already a string; the count is shown as given.
-	/// </summary>
 	public void setValue(Sprite img, string sl)
 	{
 		this.image.GetComponent<UI2DSprite>().sprite2D = img;
-		this.soluong.GetComponent<UILabel>().text = sl.ToString();
+		this.soluong.GetComponent<UILabel>().text = sl;
 	}
 }

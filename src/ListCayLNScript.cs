@@ -56,7 +56,7 @@ public class ListCayLNScript : MonoBehaviour {
 				save+=obj.GetComponent<CayLauNamScript>().GetData()+"@";
 		}
 
-		// Written even when empty, unlike TrangTriScript: otherwise cutting down the last tree
+		// Written even when empty, as TrangTriScript does: otherwise cutting down the last tree
 		// would leave the old record, and the tree would come back on the next start.
 		if(save != string.Empty)
 			save=save.Substring(0,save.Length-1);

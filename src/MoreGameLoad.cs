@@ -24,7 +24,7 @@ public class MoreGameLoad : MonoBehaviour
 	private IEnumerator Start()
 	{
 		// Forces a 5:3 aspect, e.g. 800x480, to match the requested ad size.
-		Camera.main.camera.aspect = 1.66666663f;
+		Camera.main.aspect = 1.66666663f;
 		string urlWp = this.UrlServer + "/tvs/ads?w=480&h=800&prf=window&pid=" + this.IdAppWp + "&l=1";
 		string urlAndroid = "http://ads.example:8088/tvs/ads?w=480&h=800&prf=android&pid=" + this.IdAppAndroid + "&l=1";
 		string urlIos = this.UrlServer + "/tvs/ads?prf=iphone&pid=" + this.IdAppIos + "&l=1";

@@ -81,7 +81,7 @@ public class RuongScript : MonoBehaviour
 			MainCameraScript.Instance.RUBI+=sl;
 		}else
 		{
-			AnimationThuHoachScript.mAniTH.setTH(transform.position,ThuHoachScript.ListThuHoach.VatPhams[id].transform.GetComponent<SpriteRenderer>().sprite,sl,1);
+			AnimationThuHoachScript.mAniTH.setTH(transform.position,ThuHoachScript.ListThuHoach.VatPhams[id].GetComponent<SpriteRenderer>().sprite,sl,1);
 			KhoScript.mKho.VatPhams[id]+=sl;
 			MainCameraScript.Instance.SLK2+=sl;
 		}

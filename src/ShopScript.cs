@@ -62,8 +62,8 @@ public class ShopScript : MonoBehaviour {
 		// when EndBroadIn runs.
 		MainCameraScript.isClick = false;
 		mAni.SetInteger("ShopState", 1);
-		btnShop.transform.gameObject.SetActive(false);
-		btnMove.transform.gameObject.SetActive(false);
+		btnShop.SetActive(false);
+		btnMove.SetActive(false);
 	}
 	
 	/// <summary>
@@ -81,8 +81,8 @@ public class ShopScript : MonoBehaviour {
 	public void EndBroadOut() {
 		MainCameraScript.isShop = false;
 		MainCameraScript.isClick = true;
-		btnShop.transform.gameObject.SetActive(true);
-		btnMove.transform.gameObject.SetActive(true);
+		btnShop.SetActive(true);
+		btnMove.SetActive(true);
 	}
 	/// <summary>
 	/// Clears isShop at once, before the slide-out ends; isClick stays false until EndBroadOut.
@@ -96,18 +96,18 @@ public class ShopScript : MonoBehaviour {
 	/// Each tab click shows only its own highlight and its own list, then builds that list once.
 	/// </summary>
 	public void Item1Click() {
-		item11.transform.gameObject.SetActive(true);
-		item21.transform.gameObject.SetActive(false);
-		item31.transform.gameObject.SetActive(false);
-		item41.transform.gameObject.SetActive(false);
-		item51.transform.gameObject.SetActive(false);
+		item11.SetActive(true);
+		item21.SetActive(false);
+		item31.SetActive(false);
+		item41.SetActive(false);
+		item51.SetActive(false);
 		
 		
-		ListItemCote.transform.gameObject.SetActive(true);
-		ListTrangTri.transform.gameObject.SetActive(false);
-		ListAni.transform.gameObject.SetActive(false);
-		ListTree.transform.gameObject.SetActive(false);
-		ListMayMoc.transform.gameObject.SetActive(false);
+		ListItemCote.SetActive(true);
+		ListTrangTri.SetActive(false);
+		ListAni.SetActive(false);
+		ListTree.SetActive(false);
+		ListMayMoc.SetActive(false);
 		
 
 		// A list is filled only while it has no children, so later visits reuse the items already
@@ -128,17 +128,17 @@ public class ShopScript : MonoBehaviour {
 		
 	}
 	public void Item2Click() {
-		item11.transform.gameObject.SetActive(false);
-		item21.transform.gameObject.SetActive(true);
-		item31.transform.gameObject.SetActive(false);
-		item41.transform.gameObject.SetActive(false);
-		item51.transform.gameObject.SetActive(false);
+		item11.SetActive(false);
+		item21.SetActive(true);
+		item31.SetActive(false);
+		item41.SetActive(false);
+		item51.SetActive(false);
 		
-		ListItemCote.transform.gameObject.SetActive(false);
-		ListTrangTri.transform.gameObject.SetActive(false);
-		ListAni.transform.gameObject.SetActive(true);
-		ListTree.transform.gameObject.SetActive(false);
-		ListMayMoc.transform.gameObject.SetActive(false);
+		ListItemCote.SetActive(false);
+		ListTrangTri.SetActive(false);
+		ListAni.SetActive(true);
+		ListTree.SetActive(false);
+		ListMayMoc.SetActive(false);
 		
 		if(ListAni.transform.childCount <= 0) {
 			for(int i = 0; i < ImageItemShopScript.mItem.SpritesAni.Length; i++) {
@@ -152,17 +152,17 @@ public class ShopScript : MonoBehaviour {
 		}
 	}
 	public void Item3Click() {
-		item11.transform.gameObject.SetActive(false);
-		item21.transform.gameObject.SetActive(false);
-		item31.transform.gameObject.SetActive(true);
-		item41.transform.gameObject.SetActive(false);
-		item51.transform.gameObject.SetActive(false);
+		item11.SetActive(false);
+		item21.SetActive(false);
+		item31.SetActive(true);
+		item41.SetActive(false);
+		item51.SetActive(false);
 		
-		ListItemCote.transform.gameObject.SetActive(false);
-		ListTrangTri.transform.gameObject.SetActive(false);
-		ListAni.transform.gameObject.SetActive(false);
-		ListTree.transform.gameObject.SetActive(false);
-		ListMayMoc.transform.gameObject.SetActive(true);
+		ListItemCote.SetActive(false);
+		ListTrangTri.SetActive(false);
+		ListAni.SetActive(false);
+		ListTree.SetActive(false);
+		ListMayMoc.SetActive(true);
 		
 		if(ListMayMoc.transform.childCount <= 0) {
 			for(int i = 0; i < ImageItemShopScript.mItem.SpritesMayMoc.Length; i++) {
@@ -176,17 +176,17 @@ public class ShopScript : MonoBehaviour {
 		}
 	}
 	public void Item4Click() {
-		item11.transform.gameObject.SetActive(false);
-		item21.transform.gameObject.SetActive(false);
-		item31.transform.gameObject.SetActive(false);
-		item41.transform.gameObject.SetActive(true);
-		item51.transform.gameObject.SetActive(false);
+		item11.SetActive(false);
+		item21.SetActive(false);
+		item31.SetActive(false);
+		item41.SetActive(true);
+		item51.SetActive(false);
 		
-		ListItemCote.transform.gameObject.SetActive(false);
-		ListTrangTri.transform.gameObject.SetActive(false);
-		ListAni.transform.gameObject.SetActive(false);
-		ListTree.transform.gameObject.SetActive(true);
-		ListMayMoc.transform.gameObject.SetActive(false);
+		ListItemCote.SetActive(false);
+		ListTrangTri.SetActive(false);
+		ListAni.SetActive(false);
+		ListTree.SetActive(true);
+		ListMayMoc.SetActive(false);
 		
 		if(ListTree.transform.childCount <= 0) {
 			for(int i = 0; i < ImageItemShopScript.mItem.SpritesTree.Length; i++) {
@@ -200,17 +200,17 @@ public class ShopScript : MonoBehaviour {
 		}
 	}
 	public void Item5Click() {
-		item11.transform.gameObject.SetActive(false);
-		item21.transform.gameObject.SetActive(false);
-		item31.transform.gameObject.SetActive(false);
-		item41.transform.gameObject.SetActive(false);
-		item51.transform.gameObject.SetActive(true);
+		item11.SetActive(false);
+		item21.SetActive(false);
+		item31.SetActive(false);
+		item41.SetActive(false);
+		item51.SetActive(true);
 		
-		ListItemCote.transform.gameObject.SetActive(false);
-		ListTrangTri.transform.gameObject.SetActive(true);
-		ListAni.transform.gameObject.SetActive(false);
-		ListTree.transform.gameObject.SetActive(false);
-		ListMayMoc.transform.gameObject.SetActive(false);
+		ListItemCote.SetActive(false);
+		ListTrangTri.SetActive(true);
+		ListAni.SetActive(false);
+		ListTree.SetActive(false);
+		ListMayMoc.SetActive(false);
 		
 		if(ListTrangTri.transform.childCount <= 0) {
 			for(int i = 0; i < ImageItemShopScript.mItem.SpritesTrangTri.Length; i++) {

@@ -13,7 +13,7 @@ public class SubAniScript : MonoBehaviour
 	void Update ()
 	{
 		// Removes the parent once this object has dropped 0.4 below it.
-		if(transform.position.y<=(-0.4f+transform.parent.transform.position.y))
+		if(transform.position.y<=(-0.4f+transform.parent.position.y))
 		{
 			Destroy(transform.parent.gameObject);
 		}
@@ -21,6 +21,6 @@ public class SubAniScript : MonoBehaviour
 
 	public void EndSub()
 	{
-		Destroy(transform.gameObject);
+		Destroy(gameObject);
 	}
 }

@@ -37,7 +37,6 @@ public class SubScript : MonoBehaviour
 		// previous display stays.
 		if(KhoScript.mKho.ThuHoachs[0]>=2 && KhoScript.mKho.ThuHoachs[1]>=1)
 			{SubThuHoach(0,2,0);SubThuHoach(1,1,1);}
-		else{}
 			break;
 		case 1:
 			SubThuHoach(0,2,0);SubThuHoach(1,1,1);		
@@ -168,8 +167,8 @@ public class SubScript : MonoBehaviour
 	/// </summary>
 	void setVisible()
 	{
-		item1.transform.parent.transform.gameObject.SetActive(false);
-		item2.transform.parent.transform.gameObject.SetActive(false);
+		item1.transform.parent.gameObject.SetActive(false);
+		item2.transform.parent.gameObject.SetActive(false);
 	}
 	
 	/// <summary>
@@ -185,13 +184,13 @@ public class SubScript : MonoBehaviour
 		}
 		else if(pos ==1)
 		{
-			item1.transform.parent.transform.gameObject.SetActive(true);
+			item1.transform.parent.gameObject.SetActive(true);
 			item1.GetComponent<SpriteRenderer>().sprite=ThuHoachScript.ListThuHoach.ThuHoachs[id].GetComponent<SpriteRenderer>().sprite;
 			text1.GetComponent<TextMesh>().text="-"+sl;
 		}
 		else
 		{
-			item2.transform.parent.transform.gameObject.SetActive(true);
+			item2.transform.parent.gameObject.SetActive(true);
 			item2.GetComponent<SpriteRenderer>().sprite=ThuHoachScript.ListThuHoach.ThuHoachs[id].GetComponent<SpriteRenderer>().sprite;
 			text2.GetComponent<TextMesh>().text="-"+sl;
 		}
@@ -225,13 +224,13 @@ public class SubScript : MonoBehaviour
 		}
 		else if(pos == 1)
 		{
-			item1.transform.parent.transform.gameObject.SetActive(true);
+			item1.transform.parent.gameObject.SetActive(true);
 			item1.GetComponent<SpriteRenderer>().sprite=ThuHoachScript.ListThuHoach.SPGiaSucs[id].GetComponent<SpriteRenderer>().sprite;
 			text1.GetComponent<TextMesh>().text="-"+sl;
 		}
 		else
 		{
-			item2.transform.parent.transform.gameObject.SetActive(true);
+			item2.transform.parent.gameObject.SetActive(true);
 			item2.GetComponent<SpriteRenderer>().sprite=ThuHoachScript.ListThuHoach.SPGiaSucs[id].GetComponent<SpriteRenderer>().sprite;
 			text2.GetComponent<TextMesh>().text="-"+sl;
 		}

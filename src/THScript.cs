@@ -7,7 +7,7 @@ public class THScript : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
-		gameObject.transform.position=new Vector3(-0.5f,-0.5f,0);
+		transform.position=new Vector3(-0.5f,-0.5f,0);
 		TweenPosition.Begin(gameObject,2f,new Vector3(200,200,0));
 	}
 	

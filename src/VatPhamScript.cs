@@ -27,7 +27,7 @@ public class VatPhamScript : MonoBehaviour {
 	
 	// Use this for initialization
 	void Start () {
-		stPos = gameObject.transform.localPosition;
+		stPos = transform.localPosition;
 		canPlant = false;
 		
 	}
@@ -73,7 +73,7 @@ public class VatPhamScript : MonoBehaviour {
 	void OnTriggerStay2D(Collider2D col) {
 		if(strTag == "thuhoach" && col.transform.tag == "soil" && canPlant) {
 			col.transform.GetComponent<DatScript>().AddCay(id);
-			transform.gameObject.GetComponentInChildren<TextMesh>().text = KhoScript.mKho.ThuHoachs[id].ToString();
+			gameObject.GetComponentInChildren<TextMesh>().text = KhoScript.mKho.ThuHoachs[id].ToString();
 		} else if(strTag == "duong" && col.transform.tag == "maylamduong") {
 			strCol = col.transform.tag;
 			colObj = col;
@@ -110,7 +110,7 @@ public class VatPhamScript : MonoBehaviour {
 				g.GetComponent<SubScript>().SubThucAn(id, 1);
 				KhoScript.mKho.ThucAns[id] --;
 				MainCameraScript.Instance.SLK2--;
-				transform.gameObject.GetComponentInChildren<TextMesh>().text = KhoScript.mKho.ThucAns[id].ToString();
+				gameObject.GetComponentInChildren<TextMesh>().text = KhoScript.mKho.ThucAns[id].ToString();
 			} else {
 				SubKCScript.mSub.setIn();
 				// With no feed in stock, a gem-cost prompt opens, priced from RubiAnimal[id].
@@ -119,13 +119,13 @@ public class VatPhamScript : MonoBehaviour {
 			
 			// Ends the tutorial after the first feeding once its arrow is hidden, and saves that
 			// state.
-			if(MainCameraScript.IsFirst && !ArrowScript.mArrow.transform.gameObject.activeInHierarchy) {
+			if(MainCameraScript.IsFirst && !ArrowScript.mArrow.gameObject.activeInHierarchy) {
 				MainCameraScript.IsFirst = false;
 				PlayerPrefs.SetInt("First", 1);
 				MainCameraScript.Instance.SaveData();
 			}
 			if(MainCameraScript.IsFirst) {
-				ArrowScript.mArrow.transform.gameObject.SetActive(false);
+				ArrowScript.mArrow.gameObject.SetActive(false);
 			}
 		}
 	}
@@ -205,8 +205,8 @@ public class VatPhamScript : MonoBehaviour {
 		MainCameraScript.isAddNew = true;
 		transform.localScale = new Vector3(1.3f, 1.3f, 1f);
 		oldPos = Camera.main.ScreenToWorldPoint(Input.mousePosition);
-		layer = gameObject.transform.GetComponent<SpriteRenderer>().sortingOrder;
-		gameObject.transform.GetComponent<SpriteRenderer>().sortingOrder = 100;
+		layer = transform.GetComponent<SpriteRenderer>().sortingOrder;
+		transform.GetComponent<SpriteRenderer>().sortingOrder = 100;
 		parent = transform.parent;
 		BoardTHScript.mBoardTH.gameObject.SetActive(false);
 		if(strTag == "thuhoach") {
@@ -239,7 +239,7 @@ public class VatPhamScript : MonoBehaviour {
 	void OnMouseDrag() {
 		if(canPlant) {
 			newPos = Camera.main.ScreenToWorldPoint(Input.mousePosition);
-			gameObject.transform.localPosition += newPos - oldPos;
+			transform.localPosition += newPos - oldPos;
 			oldPos = newPos;
 		}
 		
@@ -252,8 +252,8 @@ public class VatPhamScript : MonoBehaviour {
 	void OnMouseUp() {
 		canPlant = false;
 		transform.parent = parent;
-		gameObject.transform.localPosition = stPos;
-		gameObject.transform.GetComponent<SpriteRenderer>().sortingOrder = layer;
+		transform.localPosition = stPos;
+		transform.GetComponent<SpriteRenderer>().sortingOrder = layer;
 
 		if(strTag == "thuhoach") {
 			if(MainCameraScript.IsFirst) {
@@ -281,7 +281,7 @@ public class VatPhamScript : MonoBehaviour {
 			}
 			MainCameraScript.isAddNew = false;
 			transform.localScale = new Vector3(0.5f, 0.5f, 1f);
-			gameObject.transform.localPosition = stPos;
+			transform.localPosition = stPos;
 		}else {
 			
 			MainCameraScript.isAddNew = false;

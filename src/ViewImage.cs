@@ -14,7 +14,7 @@ public class ViewImage : MonoBehaviour
 	{
 		WWW www = new WWW(this.url);
 		yield return www;
-		this.render.sprite = Sprite.Create(www.texture, new Rect(0f, 0f, (float)www.texture.width, (float)www.texture.height), new Vector2(0.5f, 0.5f));
+		this.render.sprite = Sprite.Create(www.texture, new Rect(0f, 0f, www.texture.width, www.texture.height), new Vector2(0.5f, 0.5f));
 		base.transform.localScale = new Vector3(0.1f, 0.1f, 0.1f);
 		www.Dispose();
 		yield break;

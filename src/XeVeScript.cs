@@ -33,7 +33,7 @@ public class XeVeScript : MonoBehaviour {
 				Star=int.Parse(s[1]);
 				isVe=true;
 			mAni.SetInteger("mState",2);
-			XeScript.mXe.transform.gameObject.SetActive(false);
+			XeScript.mXe.gameObject.SetActive(false);
 		}
 
 	}
@@ -56,7 +56,7 @@ public class XeVeScript : MonoBehaviour {
 	public void setBg()
 	{
 		mAni.SetInteger("mState",0);
-		XeScript.mXe.transform.gameObject.SetActive(true);
+		XeScript.mXe.gameObject.SetActive(true);
 		btnChuyen.SetActive(true);
 	}
 

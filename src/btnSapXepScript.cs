@@ -18,11 +18,11 @@ public class btnSapXepScript : MonoBehaviour {
 	void OnClick()
 	{	
 		// Closes the three open boards before toggling, so none stays open in arrange mode.
-		BoardSXScript.mBoardSXScript.transform.gameObject.SetActive(false);
+		BoardSXScript.mBoardSXScript.gameObject.SetActive(false);
 		MainCameraScript.isBoardSX=false;
-		BoardTHScript.mBoardTH.transform.gameObject.SetActive(false);
+		BoardTHScript.mBoardTH.gameObject.SetActive(false);
 		MainCameraScript.isBoardTH=false;
-		BoardAnimalScript.mBoard.transform.gameObject.SetActive(false);
+		BoardAnimalScript.mBoard.gameObject.SetActive(false);
 		MainCameraScript.isBoardAni=false;
 
 		// The toggle is disabled during the first-run guide; the sprite and shop button show the
@@ -33,12 +33,12 @@ public class btnSapXepScript : MonoBehaviour {
 		
 			if (MainCameraScript.isMove) 
 			{		
-				transform.gameObject.GetComponent<UI2DSprite>().sprite2D=sp2;
+				gameObject.GetComponent<UI2DSprite>().sprite2D=sp2;
 				btnShop.SetActive(false);			
 			} 
 			else 
 			{
-				transform.gameObject.GetComponent<UI2DSprite>().sprite2D=sp1;
+				gameObject.GetComponent<UI2DSprite>().sprite2D=sp1;
 				btnShop.SetActive(true);			
 			}
 		}
