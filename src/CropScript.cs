@@ -27,22 +27,22 @@ public class CropScript : MonoBehaviour
 		if (!isHarv){
 			// Elapsed time is measured against the system UTC clock, so it keeps counting while
 			// the game is closed.
-			double tt=(DateTime.UtcNow- MainCameraScript.Jan1st1970).TotalSeconds;
-			tt = tt - TimePlant;	
+			double elapsed=(DateTime.UtcNow- MainCameraScript.Jan1st1970).TotalSeconds;
+			elapsed = elapsed - TimePlant;	
 		
 			// Stages change at each quarter of TimeCrop. Example: with 60 seconds, the stages
 			// begin at 15, 30, 45 and 60. SpritesCrop needs at least 5 entries.
-			if (tt>=TimeCrop){
+			if (elapsed>=TimeCrop){
 					isHarv=true;
                     transform.GetComponent<SpriteRenderer>().sprite = SpritesCrop[4];
 				}
-			else if (tt>=3*TimeCrop/4){
+			else if (elapsed>=3*TimeCrop/4){
 					transform.GetComponent<SpriteRenderer>().sprite = SpritesCrop[3];
 				}
-			else if (tt>=2*TimeCrop/4){
+			else if (elapsed>=2*TimeCrop/4){
 					transform.GetComponent<SpriteRenderer>().sprite = SpritesCrop[2];
 				}
-			else if (tt>=1*TimeCrop/4){
+			else if (elapsed>=1*TimeCrop/4){
 					transform.GetComponent<SpriteRenderer>().sprite = SpritesCrop[1];
 				}
 			else{

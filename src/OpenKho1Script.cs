@@ -39,8 +39,8 @@ public class OpenKho1Script : MonoBehaviour
 	void Start()
 	{
 		// Sets z from y so lower buildings sit nearer the camera, e.g. y = 3.85 gives z = 0.5.
-		float tzz=transform.position.y/7.7f;
-		transform.position+=new Vector3(0,0,tzz-transform.position.z);
+		float z=transform.position.y/7.7f;
+		transform.position+=new Vector3(0,0,z-transform.position.z);
 
 		string saved=PlayerPrefs.GetString("Kho1");
 		// A saved position replaces the computed one, including its z.
@@ -89,8 +89,8 @@ public class OpenKho1Script : MonoBehaviour
 			MainCameraScript.isClick=true;
 			MainCameraScript.MoveItem=false;
 			// Recomputes depth from the dropped y, using the same rule as Start.
-			float tzz=transform.position.y/7.7f;
-			transform.position+=new Vector3(0,0,tzz-transform.position.z);
+			float z=transform.position.y/7.7f;
+			transform.position+=new Vector3(0,0,z-transform.position.z);
 			GetComponentInChildren<ChuongScript>().KhoUp();
 		}
 	}

@@ -37,8 +37,8 @@ public class OpenKho2Script : MonoBehaviour
 	void Start()
 	{
 		// Sets depth from height (z = y / 7.7) so buildings lower on screen draw in front.
-		float tzz=transform.position.y/7.7f;
-		transform.position+=new Vector3(0,0,tzz-transform.position.z);
+		float z=transform.position.y/7.7f;
+		transform.position+=new Vector3(0,0,z-transform.position.z);
 		
 		string saved=PlayerPrefs.GetString("Kho2");
 		if(saved!=null&&saved!=string.Empty)
@@ -84,8 +84,8 @@ public class OpenKho2Script : MonoBehaviour
 		{
 			MainCameraScript.MoveItem=false;
 			MainCameraScript.isClick=true;
-			float tzz=transform.position.y/7.7f;
-			transform.position+=new Vector3(0,0,tzz-transform.position.z);
+			float z=transform.position.y/7.7f;
+			transform.position+=new Vector3(0,0,z-transform.position.z);
 			GetComponentInChildren<ChuongScript>().KhoUp();
 			
 		}

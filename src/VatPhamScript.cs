@@ -19,7 +19,7 @@ public class VatPhamScript : MonoBehaviour {
 	private Vector3 oldPos, newPos, stPos;
 	private Collider2D colObj;
 	
-	private int layer;
+	private int order;
 	
 	
 	
@@ -205,7 +205,7 @@ public class VatPhamScript : MonoBehaviour {
 		MainCameraScript.isAddNew = true;
 		transform.localScale = new Vector3(1.3f, 1.3f, 1f);
 		oldPos = Camera.main.ScreenToWorldPoint(Input.mousePosition);
-		layer = transform.GetComponent<SpriteRenderer>().sortingOrder;
+		order = transform.GetComponent<SpriteRenderer>().sortingOrder;
 		transform.GetComponent<SpriteRenderer>().sortingOrder = 100;
 		parent = transform.parent;
 		BoardTHScript.mBoardTH.gameObject.SetActive(false);
@@ -253,7 +253,7 @@ public class VatPhamScript : MonoBehaviour {
 		canPlant = false;
 		transform.parent = parent;
 		transform.localPosition = stPos;
-		transform.GetComponent<SpriteRenderer>().sortingOrder = layer;
+		transform.GetComponent<SpriteRenderer>().sortingOrder = order;
 
 		if(strTag == "thuhoach") {
 			if(MainCameraScript.IsFirst) {

@@ -40,7 +40,7 @@ public class barScript : MonoBehaviour
 				MainCameraScript.Instance.STAR-=MainCameraScript.LEVELSTAR[MainCameraScript.Instance.LEVEL];
 				// The reward uses LEVELDATA[LEVEL-1] before the increment, so the first entry
 				// belongs to level 1.
-				check(MainCameraScript.LEVELDATA[MainCameraScript.Instance.LEVEL-1]);
+				setReward(MainCameraScript.LEVELDATA[MainCameraScript.Instance.LEVEL-1]);
 				MainCameraScript.Instance.LEVEL++;
 				LevelUpScript.mThongBao.setRun("LEVEL UP");
 
@@ -65,7 +65,7 @@ public class barScript : MonoBehaviour
 				k.transform.parent=Camera.main.transform;
 				Destroy(k,5);
 				// Past level 45 each level-up grants a fixed 100 gems.
-				check("0#0#100");
+				setReward("0#0#100");
 
 			}
 			Star.GetComponent<UILabel>().text=string.Empty+MainCameraScript.Instance.STAR+"/"+(MainCameraScript.LEVELSTAR[45]+5000*(MainCameraScript.Instance.LEVEL-45));
@@ -81,7 +81,7 @@ public class barScript : MonoBehaviour
 	/// field is not empty; type 0 goes to harvest stock, type 3 to feed, type 10 to items, and any
 	/// other type is ignored.
 	/// </summary>
-	void check(string value)
+	void setReward(string value)
 	{
 		string[] s=value.Split('#');
 		if (s[0]!=string.Empty) {
